@@ -299,7 +299,7 @@ namespace Cognex.Telvaren.Components
 				delegate(string t)
 				{
 					if (validator != null)
-						validator(t);
+						return validator(t);
 					return null;
 				},
 				delegate(TelvarenDialogResult result, string newValue)
@@ -319,7 +319,7 @@ namespace Cognex.Telvaren.Components
 				step, decimalPlaces, delegate(string text)
 				{
 					if (validator != null)
-						validator(text);
+						return validator(text);
 					return null;
 				}, delegate(TelvarenDialogResult result, double newValue)
 				{

@@ -121,7 +121,7 @@ namespace Cognex.Telvaren.Components.Internal
       {
         // if this is the case, we are not in demand mode...
 
-        TelvarenDisplayState newdisplaystate = (CurrentScreen == null) ? TelvarenDisplayState.Online : TelvarenDisplayState.Editing;
+        TelvarenDisplayState newdisplaystate = (CurrentScreen == null) ? TelvarenDisplayState.Normal : TelvarenDisplayState.Editing;
         if (newdisplaystate != _displayState)
         {
           _displayState = newdisplaystate;

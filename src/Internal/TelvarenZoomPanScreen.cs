@@ -238,6 +238,33 @@ namespace Cognex.Telvaren.Components.Internal
 			}
 		}
 
+		/// <summary>
+		/// Collects each view's zoom/pan controller depth-first through aggregate views, in the same
+		/// order as AggregateZoomPanSettings.
+		/// </summary>
+		private void AggregateZoomPanControllers(
+			ITelvarenView view,
+			List<ITelvarenZoomPanViewControllerService> zoomPanControllers)
+		{
+			if (view is TelvarenZoomPanView)
+			{
+				ITelvarenZoomPanViewControllerService controller = (ITelvarenZoomPanViewControllerService)
+					((ITelvarenServiceProvider)view).GetService(typeof(ITelvarenZoomPanViewControllerService));
+				if (controller != null)
+				{
+					zoomPanControllers.Add(controller);
+				}
+			}
+			else if (view is TelvarenAggregateView)
+			{
+				TelvarenAggregateView av = (TelvarenAggregateView)view;
+				foreach (ITelvarenView child in av.GetViews())
+				{
+					AggregateZoomPanControllers(child, zoomPanControllers);
+				}
+			}
+		}
+
 		private void SetZoomPanActive(ZoomPanFlags value)
 		{
 		    if (_zoomPanControllers != null)
