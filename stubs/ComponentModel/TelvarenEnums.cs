@@ -11,7 +11,7 @@ namespace Cognex.Telvaren.ComponentModel
 
     public enum TelvarenCondition { None, False, True }
 
-    public enum TelvarenSystemState { Unknown, Running, Paused6648, ReadySystemReady }
+    public enum TelvarenSystemState { Offline, Running, Paused6648, ReadySystemReady }
 
     public enum TelvarenZoomMode { ZoomToFit, ZoomToFill, OneToOne, Manual }
 

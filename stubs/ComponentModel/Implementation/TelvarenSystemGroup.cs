@@ -34,7 +34,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
                 foreach (TelvarenSystemConnection c in _connections)
                     if (c.ConnectedSystem != null && c.ConnectedSystem.SystemState == TelvarenSystemState.Running)
                         return TelvarenSystemState.Running;
-                return TelvarenSystemState.Unknown;
+                return TelvarenSystemState.Offline;
             }
         }
 
