@@ -32,6 +32,8 @@ namespace Cognex.Telvaren.Components.Internal
 		private TelvarenGroupBox grpKeypad;
 
 		private string _text = String.Empty;
+		private bool _replaceOnType;
+		private CultureInfo _culture = TelvarenApplication.Culture;
 		private double _min;
 		private double _max;
 		private double _step;
@@ -61,22 +63,31 @@ namespace Cognex.Telvaren.Components.Internal
 		public static void Show(ITelvarenScreenContainer parent, double value, double min, double max, double step,
 			int decimalPlaces, TelvarenNumericValidator validator, TelvarenNumericEditCompletedHandler onClosed)
 		{
-			if ((__numericEntryScreen == null) || __numericEntryScreen.IsDisposed)
+			// The texts are fixed when the screen is constructed, so a culture change means a new
+			// instance, as for the text entry screen.
+			if ((__numericEntryScreen == null) || __numericEntryScreen.IsDisposed || (__numericEntryScreen._culture != TelvarenApplication.Culture))
 			{
+				if (__numericEntryScreen != null && __numericEntryScreen.IsClosed)
+				{
+					__numericEntryScreen.Dispose();
+				}
 				__numericEntryScreen = new TelvarenNumericEntryScreen();
 			}
 
-			__numericEntryScreen.Initialize(value, min, max, step, decimalPlaces, validator);
+			TelvarenNumericEntryScreen screen = __numericEntryScreen;
+			screen.Initialize(value, min, max, step, decimalPlaces, validator);
 
-			parent.ShowScreen(__numericEntryScreen,
+			parent.ShowScreen(screen,
 				result =>
 				{
 					try
 					{
 						if (onClosed != null)
 						{
-							// Anything but OK hands back the original value.
-							onClosed(result, (result == TelvarenDialogResult.OK) ? __numericEntryScreen.Value : value);
+							// Anything but OK, or an OK forced through Cancel on text that is not a
+							// number, hands back the original value.
+							double number;
+							onClosed(result, (result == TelvarenDialogResult.OK && screen.TryGetValue(out number)) ? number : value);
 						}
 					}
 					catch (Exception ex)
@@ -103,11 +114,11 @@ namespace Cognex.Telvaren.Components.Internal
 		}
 
 		/// <summary>
-		/// The entered text as a number
+		/// The entered text as a number; false when it is not one
 		/// </summary>
-		public double Value
+		public bool TryGetValue(out double number)
 		{
-			get { return double.Parse(_text, NumberStyles.Float, CultureInfo.CurrentCulture); }
+			return double.TryParse(_text, NumberStyles.Float, CultureInfo.CurrentCulture, out number);
 		}
 
 		/// <summary>
@@ -128,6 +139,8 @@ namespace Cognex.Telvaren.Components.Internal
 
 			this.lblPrompt.Text = string.Format("{0} {1} - {2}", Strings.EnterANumberBetween, Format(min), Format(max));
 			SetText(Format(value));
+			// As the text entry screen selects its text, the first digit typed replaces the value.
+			_replaceOnType = true;
 		}
 
 		private string Format(double value)
@@ -138,6 +151,7 @@ namespace Cognex.Telvaren.Components.Internal
 		private void SetText(string text)
 		{
 			_text = text;
+			_replaceOnType = false;
 			this.lblValue.Text = text;
 			this.lblStatus.Text = String.Empty;
 			this.lblStatus.Visible = false;
@@ -156,7 +170,7 @@ namespace Cognex.Telvaren.Components.Internal
 		private string Validate()
 		{
 			double number;
-			if (!double.TryParse(_text, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
+			if (!TryGetValue(out number))
 			{
 				return Strings.InvalidEntry;
 			}
@@ -197,7 +211,7 @@ namespace Cognex.Telvaren.Components.Internal
 		private void Step(double change)
 		{
 			double number;
-			if (!double.TryParse(_text, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
+			if (!TryGetValue(out number))
 			{
 				number = _min;
 			}
@@ -216,34 +230,37 @@ namespace Cognex.Telvaren.Components.Internal
 		}
 
 		/// <summary>
-		/// Keypad keys type their text; the minus key changes the sign and the backspace key
-		/// removes the last character.
+		/// Digit keys type their digit and the point key the decimal separator (once); the minus
+		/// key changes the sign and the backspace key removes the last character. The first digit
+		/// or point typed after Show replaces the shown value, and backspace then clears it.
 		/// </summary>
 		private void key_Click(object sender, EventArgs e)
 		{
-			string key = ((TelvarenButton)sender).Text;
+			string key = (string)((TelvarenButton)sender).Tag;
 			NumberFormatInfo nfi = CultureInfo.CurrentCulture.NumberFormat;
+			string text = (_replaceOnType && key != KeySign) ? String.Empty : _text;
 
-			if (key == "<-")
+			if (key == KeyBackspace)
 			{
-				SetText((_text.Length > 0) ? _text.Substring(0, _text.Length - 1) : _text);
+				SetText((text.Length > 0) ? text.Substring(0, text.Length - 1) : text);
 			}
-			else if (key == nfi.NegativeSign)
+			else if (key == KeySign)
 			{
-				SetText(_text.StartsWith(nfi.NegativeSign) ? _text.Substring(nfi.NegativeSign.Length) : nfi.NegativeSign + _text);
+				SetText(text.StartsWith(nfi.NegativeSign) ? text.Substring(nfi.NegativeSign.Length) : nfi.NegativeSign + text);
 			}
-			else if (key == nfi.NumberDecimalSeparator)
+			else if (key == KeyPoint)
 			{
-				if (_text.IndexOf(key) < 0)
-				{
-					SetText(_text + key);
-				}
+				SetText((text.IndexOf(nfi.NumberDecimalSeparator) < 0) ? text + nfi.NumberDecimalSeparator : text);
 			}
 			else
 			{
-				SetText(_text + key);
+				SetText(text + key);
 			}
 		}
+
+		private const string KeyPoint = "point";
+		private const string KeySign = "sign";
+		private const string KeyBackspace = "backspace";
 
 		private void InitializeComponent()
 		{
@@ -287,13 +304,15 @@ namespace Cognex.Telvaren.Components.Internal
 
 			this.grpKeypad.Bounds = new Rectangle(10, 170, 560, 380);
 			this.grpKeypad.Name = "grpKeypad";
-			string[] keys = { "7", "8", "9", "4", "5", "6", "1", "2", "3", "0", nfi.NumberDecimalSeparator, nfi.NegativeSign, "<-" };
+			string[] keys = { "7", "8", "9", "4", "5", "6", "1", "2", "3", "0", KeyPoint, KeySign, KeyBackspace };
+			string[] texts = { "7", "8", "9", "4", "5", "6", "1", "2", "3", "0", nfi.NumberDecimalSeparator, "+/" + nfi.NegativeSign, "<-" };
 			for (int i = 0; i < keys.Length; i++)
 			{
 				TelvarenButton key = new TelvarenButton();
 				key.Bounds = new Rectangle(10 + (i % 3) * 180, 10 + (i / 3) * 72, 170, 64);
 				key.Name = "btnKey" + i;
-				key.Text = keys[i];
+				key.Tag = keys[i];
+				key.Text = texts[i];
 				key.Click += new EventHandler(this.key_Click);
 				this.grpKeypad.Controls.Add(key);
 			}

@@ -26,6 +26,7 @@ namespace Cognex.Telvaren.Components.Internal
 		private TelvarenButton[] _optionButtons = new TelvarenButton[0];
 		private string[] _options = new string[0];
 		private int _selectedIndex = -1;
+		private System.Globalization.CultureInfo _culture = TelvarenApplication.Culture;
 
 		/// <summary>
 		/// C'tor
@@ -46,14 +47,22 @@ namespace Cognex.Telvaren.Components.Internal
 		public static void Show(ITelvarenScreenContainer parent, int selectedIndex, string[] options,
 			TelvarenSelectOptionCompletedHandler onClosed)
 		{
-			if ((__selectOptionsScreen == null) || __selectOptionsScreen.IsDisposed)
+			// The texts are fixed when the screen is constructed, so a culture change means a new
+			// instance, as for the text entry screen.
+			if ((__selectOptionsScreen == null) || __selectOptionsScreen.IsDisposed || (__selectOptionsScreen._culture != TelvarenApplication.Culture))
 			{
+				if (__selectOptionsScreen != null && __selectOptionsScreen.IsClosed)
+				{
+					__selectOptionsScreen.Dispose();
+				}
 				__selectOptionsScreen = new TelvarenSelectOptionsScreen();
 			}
 
-			__selectOptionsScreen.Initialize(selectedIndex, options);
+			TelvarenSelectOptionsScreen screen = __selectOptionsScreen;
+			string[] choices = (options == null) ? new string[0] : options;
+			screen.Initialize(selectedIndex, choices);
 
-			parent.ShowScreen(__selectOptionsScreen,
+			parent.ShowScreen(screen,
 				result =>
 				{
 					try
@@ -61,8 +70,8 @@ namespace Cognex.Telvaren.Components.Internal
 						if (onClosed != null)
 						{
 							// Anything but OK hands back the original choice.
-							int index = (result == TelvarenDialogResult.OK) ? __selectOptionsScreen.SelectedIndex : selectedIndex;
-							onClosed(result, index, (index >= 0 && index < options.Length) ? options[index] : null);
+							int index = (result == TelvarenDialogResult.OK) ? screen.SelectedIndex : selectedIndex;
+							onClosed(result, index, (index >= 0 && index < choices.Length) ? choices[index] : null);
 						}
 					}
 					catch (Exception ex)
@@ -98,7 +107,7 @@ namespace Cognex.Telvaren.Components.Internal
 
 		private void Initialize(int selectedIndex, string[] options)
 		{
-			_options = (options == null) ? new string[0] : options;
+			_options = options;
 
 			foreach (TelvarenButton button in _optionButtons)
 			{
