@@ -23,11 +23,17 @@ namespace Cognex.Telvaren
                 foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
                 {
                     string dir;
-                    try { dir = System.IO.Path.GetDirectoryName(asm.Location); } catch { continue; }
-                    if (string.IsNullOrEmpty(dir)) continue;
-                    foreach (CultureInfo c in CultureInfo.GetCultures(CultureTypes.AllCultures))
-                        if (c.Name.Length > 0 && !list.Contains(c) && System.IO.File.Exists(System.IO.Path.Combine(System.IO.Path.Combine(dir, c.Name), asm.GetName().Name + ".resources.dll")))
-                            list.Add(c);
+                    // CodeBase is where the assembly was loaded from, also when it runs from a shadow copy.
+                    try { dir = System.IO.Path.GetDirectoryName(new Uri(asm.CodeBase).LocalPath); } catch { continue; }
+                    if (string.IsNullOrEmpty(dir) || !System.IO.Directory.Exists(dir)) continue;
+                    // A satellite assembly sits in a folder named after its culture beside the assembly.
+                    foreach (string sub in System.IO.Directory.GetDirectories(dir))
+                    {
+                        if (!System.IO.File.Exists(System.IO.Path.Combine(sub, asm.GetName().Name + ".resources.dll"))) continue;
+                        CultureInfo c;
+                        try { c = CultureInfo.GetCultureInfo(System.IO.Path.GetFileName(sub)); } catch (CultureNotFoundException) { continue; }
+                        if (!list.Contains(c)) list.Add(c);
+                    }
                 }
                 return list.ToArray();
             }
@@ -40,11 +46,15 @@ namespace Cognex.Telvaren
 
         public static TelvarenConfiguration Configuration { get { return _configuration; } }
 
-        /// <summary>The culture the screens use; setting it also sets the UI thread's UI culture.</summary>
+        /// <summary>The culture the screens and their resources use: the UI culture of this thread and of threads started later.</summary>
         public static CultureInfo Culture
         {
             get { return System.Threading.Thread.CurrentThread.CurrentUICulture; }
-            set { System.Threading.Thread.CurrentThread.CurrentUICulture = value; }
+            set
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = value;
+                CultureInfo.DefaultThreadCurrentUICulture = value;
+            }
         }
 
         public static void LogCriticalException(string where, Exception ex)

@@ -1,0 +1,83 @@
+using System.Linq;
+using System.Windows.Forms;
+using Cognex.Telvaren.ComponentModel;
+using Cognex.Telvaren.Controls;
+using Cognex.Telvaren.Sensor;
+using Cognex.Telvaren.UserInterface;
+using Xunit;
+
+namespace Cognex.Telvaren.Components.Tests
+{
+    /// <summary>Job 13: display settings as a caller sets them.</summary>
+    public class DisplaySettingsTests
+    {
+        static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void OpenScreenSetsEditingAndDisablesShowFlagsUntilClosed()
+        {
+            using (var f = new DisplayForm())
+            {
+                f.ConnectTest("i8-editing");
+                int state = 0, filmstrip = 0, panel = 0;
+                f.Display.DisplayStateChanged += delegate { state++; };
+                f.Display.ShowFilmstripEnabledChanged += delegate { filmstrip++; };
+                f.Display.ShowStatusPanelEnabledChanged += delegate { panel++; };
+
+                f.Display.ShowSelectOptionScreen(0, new[] { "a", "b" }, null);
+                Assert.Equal(TelvarenDisplayState.Editing, f.Display.DisplayState);
+                Assert.False(f.Display.ShowFilmstripEnabled);
+                Assert.False(f.Display.ShowStatusPanelEnabled);
+                Assert.Equal(new[] { 1, 1, 1 }, new[] { state, filmstrip, panel });
+
+                TelvarenScreen screen = ((TelvarenScreenContainer)f.Display.ScreenContainer).CurrentScreen;
+                Find<TelvarenButton>(screen, "btnCancel").PerformClick();
+                Assert.Equal(TelvarenDisplayState.Normal, f.Display.DisplayState);
+                Assert.True(f.Display.ShowFilmstripEnabled);
+                Assert.True(f.Display.ShowStatusPanelEnabled);
+                Assert.Equal(new[] { 2, 2, 2 }, new[] { state, filmstrip, panel });
+            }
+        }
+
+        [Fact]
+        public void OperatorControlsDecideSaveAndTriggerButtons()
+        {
+            using (var f = new DisplayForm())
+            {
+                f.ConnectTest("i8-controls");
+                var filmstrip = Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip");
+                var trigger = Find<TelvarenButton>(f.Display, "btnTrigger");
+                Assert.True(filmstrip.SaveButtonShown);
+                Assert.True(trigger.Visible);
+
+                f.Display.OperatorControls &= ~TelvarenOperatorControls.SaveImages;
+                Assert.False(filmstrip.SaveButtonShown);
+                Assert.True(trigger.Visible);
+
+                f.Display.OperatorControls &= ~TelvarenOperatorControls.Trigger;
+                Assert.False(trigger.Visible);
+            }
+        }
+
+        [Fact]
+        public void OnlineImageQualityReachesOfflineUnfrozenSensor()
+        {
+            using (var f = new DisplayForm())
+            {
+                TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor("i8-quality");
+                f.Display.OnlineImageQuality = TelvarenImageQuality.Smooth;
+                f.ConnectTest("i8-quality");
+                Assert.Equal(TelvarenImageQuality.Smooth, sensor.ImageConfiguration.ImageQuality);
+
+                // A frozen queue asks for high quality; resuming it goes back to the online quality.
+                sensor.IsFrozen = true;
+                Assert.Equal(TelvarenImageQuality.HighQuality, sensor.ImageConfiguration.ImageQuality);
+                sensor.IsFrozen = false;
+                Assert.Equal(TelvarenImageQuality.Smooth, sensor.ImageConfiguration.ImageQuality);
+            }
+        }
+    }
+}
