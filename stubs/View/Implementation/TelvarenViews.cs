@@ -95,22 +95,29 @@ namespace Cognex.Telvaren.View.Implementation
             return new Rectangle(bounds.X + i * w, bounds.Y, w, bounds.Height);
         }
 
-        public override void Paint(Graphics g, Rectangle bounds)
+        /// <summary>Places graphics children by the image of the zoom/pan child before them.</summary>
+        void PlaceGraphics(Rectangle bounds)
         {
             ZoomPanTransform transform = null;
             for (int i = 0; i < _views.Count; i++)
             {
-                Rectangle b = ChildBounds(i, bounds);
                 var zp = _views[i] as TelvarenZoomPanView;
-                if (zp != null && !Tiled) transform = zp.GetTransform(b);
+                if (zp != null && !Tiled) transform = zp.GetTransform(ChildBounds(i, bounds));
                 var gv = _views[i] as TelvarenGraphicsView;
                 if (gv != null && transform != null) gv.Transform = transform;
-                _views[i].Paint(g, b);
             }
+        }
+
+        public override void Paint(Graphics g, Rectangle bounds)
+        {
+            PlaceGraphics(bounds);
+            for (int i = 0; i < _views.Count; i++)
+                _views[i].Paint(g, ChildBounds(i, bounds));
         }
 
         public override bool Touch(Point location, Rectangle bounds)
         {
+            PlaceGraphics(bounds);
             for (int i = _views.Count - 1; i >= 0; i--)
             {
                 Rectangle b = ChildBounds(i, bounds);
