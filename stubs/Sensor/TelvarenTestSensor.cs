@@ -38,6 +38,7 @@ namespace Cognex.Telvaren.Sensor
         int _sequenceNumber, _newestSlot = -1, _resultsIndex = -1;
         bool _frozen;
         TestResult _live;
+        Bitmap _displayImage;
         TelvarenImageConfiguration _configuration;
         TelvarenVector2F _roiSize, _offset;
         TelvarenZoomMode _zoomMode = TelvarenZoomMode.ZoomToFit;
@@ -97,6 +98,7 @@ namespace Cognex.Telvaren.Sensor
 
         void ImageChanged()
         {
+            DropDisplayImage();
             if (UpdateReceived != null) UpdateReceived(this, EventArgs.Empty);
             if (DisplayChanged != null) DisplayChanged(this, EventArgs.Empty);
         }
@@ -272,19 +274,26 @@ namespace Cognex.Telvaren.Sensor
             }
         }
 
-        /// <summary>The shown image, flipped and rotated by the flip/rotate settings, for the views.</summary>
+        /// <summary>The shown image, flipped and rotated by the flip/rotate settings, for the views; made again when either changes.</summary>
         public Bitmap DisplayImage
         {
             get
             {
                 TestResult r = Shown;
                 if (r == null || r.Buffer == null) return null;
+                if (_displayImage != null) return _displayImage;
                 Bitmap bitmap = ((TelvarenImage)new TelvarenImage(r.Buffer)).Bitmap;
                 RotateFlipType[] turns = { RotateFlipType.RotateNoneFlipNone, RotateFlipType.Rotate90FlipNone, RotateFlipType.Rotate180FlipNone, RotateFlipType.Rotate270FlipNone };
                 bitmap.RotateFlip(turns[_rotates]);
                 if (_flip) bitmap.RotateFlip(RotateFlipType.RotateNoneFlipX);
-                return bitmap;
+                return _displayImage = bitmap;
             }
+        }
+
+        void DropDisplayImage()
+        {
+            if (_displayImage != null) _displayImage.Dispose();
+            _displayImage = null;
         }
 
         #endregion
@@ -339,6 +348,7 @@ namespace Cognex.Telvaren.Sensor
         {
             _flip = flip;
             _rotates = rotates & 3;
+            DropDisplayImage();
         }
 
         public void RaiseApplyFlipRotateSettings()

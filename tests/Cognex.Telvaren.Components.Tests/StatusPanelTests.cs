@@ -93,7 +93,7 @@ namespace Cognex.Telvaren.Components.Tests
         }
 
         [Fact]
-        public void NextViewCyclesAndOperatorControlsChooseTheButtons()
+        public void NextViewCyclesAndFrozenStateAndOperatorControlsChooseTheButtons()
         {
             using (var f = new DisplayForm())
             {
@@ -107,6 +107,16 @@ namespace Cognex.Telvaren.Components.Tests
                     Tap(f.Display, "btnNextView");
                     Assert.Equal(names[i % names.Length], ShownView(f));
                 }
+
+                var filmstrip = (TelvarenFilmstrip)Find(f.Display, "telvarenFilmstrip");
+                filmstrip.SelectSlot(0);
+                DisplayForm.Pump();
+                Assert.True(Find(f.Display, "btnZoomPanFilmstrip").Visible);
+                Assert.False(Find(f.Display, "btnAdjustImage").Visible);
+                filmstrip.SelectSlot(0);
+                DisplayForm.Pump();
+                Assert.False(Find(f.Display, "btnZoomPanFilmstrip").Visible);
+                Assert.True(Find(f.Display, "btnAdjustImage").Visible);
 
                 Assert.True(Find(f.Display, "btnOnline").Visible);
                 f.Display.OperatorControls = TelvarenOperatorControls.Trigger;
@@ -135,6 +145,7 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.Throws<ArgumentOutOfRangeException>(() => f.Display.SelectView(names.Length));
                 Assert.Throws<ArgumentOutOfRangeException>(() => f.Display.SelectView(-1));
                 Assert.Equal(names[1], ShownView(f));
+                Assert.NotNull(f.Display.GetService(typeof(ITelvarenZoomPanViewControllerService)));
             }
         }
 
