@@ -56,9 +56,11 @@ namespace Cognex.Telvaren.Sensor
             }
         }
 
-        /// <summary>A touch on the region asks the edit service of the screen container to edit the view.</summary>
+        /// <summary>A touch on the region asks the edit service of the screen container to edit the view, unless a screen (such as that edit screen) shows.</summary>
         void EditView(ITelvarenView view)
         {
+            var container = ScreenContainer as TelvarenScreenContainer;
+            if (container != null && container.CurrentScreen != null) return;
             var provider = ScreenContainer as ITelvarenServiceProvider;
             var editService = provider == null ? null : provider.GetService(typeof(ITelvarenEditService)) as ITelvarenEditService;
             if (editService != null && editService.CanEdit(view))

@@ -38,6 +38,14 @@ namespace Cognex.Telvaren.Components.Tests
             public void SetValue(string value) { }
         }
 
+        class Plain : ITelvarenDynamicValue
+        {
+            public string Value = "7";
+            public bool IsWritable { get { return true; } }
+            public void SetValue(string value) { Value = value + "!"; }
+            public override string ToString() { return Value; }
+        }
+
         static ITelvarenEditService Service(DisplayForm f)
         {
             return (ITelvarenEditService)f.Display.GetService(typeof(ITelvarenEditService));
@@ -65,7 +73,7 @@ namespace Cognex.Telvaren.Components.Tests
         }
 
         [Fact]
-        public void StringsAreCutToMaxLengthCancelEditLeavesThemAndOptionListsTakeTheChoice()
+        public void StringsAreCutToMaxLengthCancelEditLeavesThemAndOptionListsAndOtherValuesTakeTheEntry()
         {
             using (var f = new DisplayForm())
             {
@@ -87,6 +95,11 @@ namespace Cognex.Telvaren.Components.Tests
                 TextEntryTests.Click(f.Display, "btnOk");
                 Assert.Equal(TelvarenDialogResult.OK, result);
                 Assert.Equal(2, options.Value);
+
+                var plain = new Plain();
+                Service(f).BeginEdit(plain, TelvarenDialogResult.OK, null, r => result = r);
+                TextEntryTests.Click(f.Display, "btnOk");
+                Assert.Equal("7!", plain.Value);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Forms;
 using Cognex.Telvaren.Components.Internal;
 using Cognex.Telvaren.Controls;
@@ -57,6 +58,37 @@ namespace Cognex.Telvaren.Components.Tests
                 Click(f.Display, "btnOk");
                 Assert.Equal(TelvarenDialogResult.OK, result);
                 Assert.Equal("AB1", text);
+            }
+        }
+            [Fact]
+        public void ArrowsEditInPlaceTheValidatorGatesOkAndCancelReturnsCanceledInAJapaneseCulture()
+        {
+            CultureInfo culture = TelvarenApplication.Culture;
+            TelvarenApplication.Culture = new CultureInfo("ja-JP");
+            try
+            {
+                using (var f = new DisplayForm())
+                {
+                    TelvarenDialogResult result = TelvarenDialogResult.None;
+                    f.Display.ShowTextEntryScreen("Code", "ac", false, 0, t => t.Length < 3 ? "Too short" : null, (r, t) => result = r);
+                    DisplayForm.Pump();
+                    Assert.False(Find<TelvarenButton>(f.Display, "btnOk").Enabled);
+                    Assert.Equal("Too short", Find<TelvarenLabel>(f.Display, "lblStatus").Text);
+
+                    Click(f.Display, "btnRight");
+                    Click(f.Display, "btnLeft");
+                    Key(f.Display, 4, 4);        // b, between a and c
+                    Assert.Equal("abc", Box(f.Display).Text);
+                    Assert.True(Find<TelvarenButton>(f.Display, "btnOk").Enabled);
+                    Assert.False(Find<TelvarenLabel>(f.Display, "lblStatus").Visible);
+
+                    Click(f.Display, "btnCancel");
+                    Assert.Equal(TelvarenDialogResult.Canceled, result);
+                }
+            }
+            finally
+            {
+                TelvarenApplication.Culture = culture;
             }
         }
     }

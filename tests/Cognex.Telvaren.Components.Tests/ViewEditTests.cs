@@ -1,0 +1,97 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Cognex.Telvaren.ComponentModel;
+using Cognex.Telvaren.Components.Internal;
+using Cognex.Telvaren.Controls;
+using Cognex.Telvaren.Sensor;
+using Cognex.Telvaren.UserInterface;
+using Cognex.Telvaren.View;
+using Cognex.Telvaren.View.Implementation;
+using Xunit;
+
+namespace Cognex.Telvaren.Components.Tests
+{
+    public class ViewEditTests
+    {
+        /// <summary>Connects, shows the Region view and returns the display's view control.</summary>
+        static TelvarenViewControl ShowRegionView(DisplayForm f, string host)
+        {
+            f.ConnectTest(host);
+            f.Display.SelectView(TelvarenTestSensor.RegionView);
+            DisplayForm.Pump(200);
+            return (TelvarenViewControl)f.Display.Controls.Find("telvarenViewControl", true)[0];
+        }
+
+        static TelvarenAggregateView RegionView(TelvarenViewControl control)
+        {
+            return (TelvarenAggregateView)((TelvarenAggregateView)control.View).GetViews()[0];
+        }
+
+        static TelvarenScreen Current(DisplayForm f) { return ((TelvarenScreenContainer)f.Display.ScreenContainer).CurrentScreen; }
+
+        static void Key(TelvarenScreen screen, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { new KeyEventArgs(key) });
+            DisplayForm.Pump(20);
+        }
+
+        [Fact]
+        public void NudgingTheTouchedRegionMovesItsFieldAndOffImageDisablesOk()
+        {
+            using (var f = new DisplayForm())
+            {
+                TelvarenViewControl control = ShowRegionView(f, "i7-nudge");
+                TelvarenAggregateView view = RegionView(control);
+                Rectangle bounds = control.ClientRectangle;
+                bounds.Inflate(-control.Border.TotalSize, -control.Border.TotalSize);
+                RectangleF onScreen = ((TelvarenZoomPanView)view.GetViews()[0]).GetTransform(bounds).ToScreen(new RectangleF(150, 150, 1, 1));
+                control.Touch(Point.Round(onScreen.Location));
+                DisplayForm.Pump();
+                TelvarenScreen screen = Current(f);
+                Assert.IsType<TelvarenViewEditScreen>(screen);
+                var region = (TelvarenTestRegion)((TelvarenGraphicsView)view.GetViews()[1]).SelectedHandle;
+
+                TextEntryTests.Click(f.Display, "btnNudgeE");
+                Assert.Equal(101, region.Rectangle.X);
+                var x = TextEntryTests.Find<TelvarenEditNumberControl>(f.Display, "nedFeedback2a");
+                Assert.Equal(101, x.Value);
+
+                x.EditValue(500);                // the region's right edge passes the image's
+                DisplayForm.Pump(20);
+                Assert.Equal(500, region.Rectangle.X);
+                Assert.False(TextEntryTests.Find<TelvarenButton>(f.Display, "btnOK").Enabled);
+                Assert.True(TextEntryTests.Find<TelvarenLabel>(f.Display, "lblOffImage").Visible);
+                Key(screen, Keys.Enter);
+                Assert.Same(screen, Current(f));
+
+                x.EditValue(300);
+                Assert.True(TextEntryTests.Find<TelvarenButton>(f.Display, "btnOK").Enabled);
+                Key(screen, Keys.Enter);
+                Assert.Null(Current(f));
+                Assert.Equal(300, region.Rectangle.X);
+            }
+        }
+
+        [Fact]
+        public void BeginEditOfAViewShowsTheRequestedButtonsAndReportsThePressedOne()
+        {
+            using (var f = new DisplayForm())
+            {
+                TelvarenAggregateView view = RegionView(ShowRegionView(f, "i7-buttons"));
+                var edit = (ITelvarenEditService)f.Display.GetService(typeof(ITelvarenEditService));
+                Assert.True(edit.CanEdit(view));
+                var result = TelvarenDialogResult.None;
+                edit.BeginEdit(view, TelvarenDialogResult.OK | TelvarenDialogResult.Cancel | TelvarenDialogResult.Retry, "Edit", r => result = r);
+                DisplayForm.Pump();
+                Assert.Equal(Strings.SelectHandle, TextEntryTests.Find<TelvarenButton>(f.Display, "btnNextHandle").Text);
+                Assert.False(TextEntryTests.Find<TelvarenButton>(f.Display, "btnNudgeE").Visible);
+
+                TextEntryTests.Click(f.Display, "btnNextHandle");
+                Assert.True(TextEntryTests.Find<TelvarenButton>(f.Display, "btnNudgeE").Visible);
+                TextEntryTests.Click(f.Display, "btnRetry");
+                Assert.Equal(TelvarenDialogResult.Retry, result);
+            }
+        }
+    }
+}
