@@ -74,7 +74,7 @@ namespace Cognex.Telvaren.Components.Tests
         }
 
         [Fact]
-        public void BeginEditOfAViewShowsTheRequestedButtonsAndReportsThePressedOne()
+        public void BeginEditOfAViewShowsTheRequestedButtonsReportsThePressedOneAndRestoresZoom()
         {
             using (var f = new DisplayForm())
             {
@@ -89,8 +89,16 @@ namespace Cognex.Telvaren.Components.Tests
 
                 TextEntryTests.Click(f.Display, "btnNextHandle");
                 Assert.True(TextEntryTests.Find<TelvarenButton>(f.Display, "btnNudgeE").Visible);
+                var zoom = (ITelvarenZoomPanSettingsService)f.Display.GetService(typeof(ITelvarenZoomPanSettingsService));
+                TelvarenZoomMode mode = zoom.ZoomMode;
+                TextEntryTests.Click(f.Display, "btnZoomPan");
+                TextEntryTests.Click(f.Display, "btnZoomIn");
+                TextEntryTests.Click(f.Display, "btnOK");   // of the zoom/pan screen
+                Assert.Equal(TelvarenZoomMode.Manual, zoom.ZoomMode);
+
                 TextEntryTests.Click(f.Display, "btnRetry");
                 Assert.Equal(TelvarenDialogResult.Retry, result);
+                Assert.Equal(mode, zoom.ZoomMode);           // the edit screen restores the zoom it found
             }
         }
     }
