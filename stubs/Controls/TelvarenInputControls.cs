@@ -143,7 +143,10 @@ namespace Cognex.Telvaren.Controls
         public string Text { get; set; }
     }
 
-    /// <summary>A row (or column) of option buttons of which one is selected.</summary>
+    /// <summary>
+    /// A row (or column) of option buttons of which one is selected. SelectedIndexChanged tells of
+    /// the operator's choice; setting SelectedIndex from code only shows it.
+    /// </summary>
     public class TelvarenSelector : TelvarenControl
     {
         TelvarenSelectionOption[] _choices = new TelvarenSelectionOption[0];
@@ -177,10 +180,8 @@ namespace Cognex.Telvaren.Controls
             set
             {
                 if (value < -1 || value >= _choices.Length) throw new ArgumentOutOfRangeException("value");
-                if (_selectedIndex == value) return;
                 _selectedIndex = value;
                 Invalidate();
-                if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
             }
         }
 
@@ -201,7 +202,14 @@ namespace Cognex.Telvaren.Controls
         {
             base.OnMouseUp(e);
             for (int i = 0; i < _choices.Length; i++)
-                if (ChoiceBounds(i).Contains(e.Location)) SelectedIndex = i;
+                if (ChoiceBounds(i).Contains(e.Location)) PressChoice(i);
+        }
+
+        /// <summary>A tap on choice <paramref name="index"/>.</summary>
+        public void PressChoice(int index)
+        {
+            SelectedIndex = index;
+            if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -291,17 +291,18 @@ namespace Cognex.Telvaren.Sensor
 
         #region Live acquisition
 
-        /// <summary>Live acquisition is possible while the sensor is offline.</summary>
-        public bool LiveAcquisitionPossible { get { return _softOnline != TelvarenCondition.True; } }
+        /// <summary>The stand-in camera can always stream live images.</summary>
+        public bool LiveAcquisitionPossible { get { return true; } }
 
-        public bool LiveAcquisitionEnabled { get { return _liveTimer.Enabled; } }
+        /// <summary>Live acquisition is allowed while the sensor is offline.</summary>
+        public bool LiveAcquisitionEnabled { get { return _softOnline != TelvarenCondition.True; } }
 
         public TelvarenCondition LiveAcquisition
         {
             get { return _liveTimer.Enabled ? TelvarenCondition.True : TelvarenCondition.False; }
             set
             {
-                bool on = value == TelvarenCondition.True && LiveAcquisitionPossible;
+                bool on = value == TelvarenCondition.True && LiveAcquisitionEnabled;
                 if (on == _liveTimer.Enabled) return;
                 _liveTimer.Enabled = on;
                 if (!on) _live = null;

@@ -21,7 +21,7 @@ namespace Cognex.Telvaren.UserInterface
             _disposeOnClose = disposeOnClose;
             IsClosed = true;
             BackColor = SystemColors.Control;
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public TelvarenBorder Border { get { return _border; } }

@@ -263,14 +263,8 @@ namespace Cognex.Telvaren.View.Implementation
 
         public void ZoomToFill() { SetZoom(TelvarenVector2F.Empty, TelvarenVector2F.Empty, TelvarenZoomMode.ZoomToFill); }
 
-        public void ZoomManual()
-        {
-            ITelvarenZoomPanSettingsService s = ZoomPanSettings;
-            if (s == null) return;
-            SizeF image = ImageSize;
-            TelvarenVector2F roi = s.ROISize.X > 0 ? s.ROISize : new TelvarenVector2F(image.Width, image.Height);
-            SetZoom(roi, s.Offset, TelvarenZoomMode.Manual);
-        }
+        /// <summary>Shows the image pixel for pixel.</summary>
+        public void ZoomManual() { SetZoom(TelvarenVector2F.Empty, TelvarenVector2F.Empty, TelvarenZoomMode.OneToOne); }
 
         public void ZoomReset() { ZoomToFit(); }
 
@@ -307,11 +301,12 @@ namespace Cognex.Telvaren.View.Implementation
             RaiseChanged();
         }
 
-        /// <summary>A touch while zooming by touch zooms in at that point.</summary>
+        /// <summary>A touch while zooming by touch zooms in, or out when ClickToZoomIn is off.</summary>
         public override bool Touch(Point location, Rectangle bounds)
         {
-            if (!ClickToZoomIn || (ZoomPanState & ZoomPanFlags.User) == 0) return false;
-            ZoomIn();
+            if ((ZoomPanState & ZoomPanFlags.User) == 0) return false;
+            if (ClickToZoomIn) ZoomIn();
+            else ZoomOut();
             return true;
         }
     }
