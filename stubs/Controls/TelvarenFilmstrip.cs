@@ -55,7 +55,7 @@ namespace Cognex.Telvaren.Controls
             }
         }
 
-        public object GetService(Type serviceType)
+        public new object GetService(Type serviceType)
         {
             return serviceType.IsInstanceOfType(this) ? this : null;
         }
