@@ -11,11 +11,6 @@ namespace Cognex.Telvaren.Components.Tests
     /// <summary>Job 13: display settings as a caller sets them.</summary>
     public class DisplaySettingsTests
     {
-        static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void OpenScreenSetsEditingAndDisablesShowFlagsUntilClosed()
         {
@@ -34,7 +29,7 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.Equal(new[] { 1, 1, 1 }, new[] { state, filmstrip, panel });
 
                 TelvarenScreen screen = ((TelvarenScreenContainer)f.Display.ScreenContainer).CurrentScreen;
-                Find<TelvarenButton>(screen, "btnCancel").PerformClick();
+                DisplayForm.Find<TelvarenButton>(screen, "btnCancel").PerformClick();
                 Assert.Equal(TelvarenDisplayState.Normal, f.Display.DisplayState);
                 Assert.True(f.Display.ShowFilmstripEnabled);
                 Assert.True(f.Display.ShowStatusPanelEnabled);
@@ -48,8 +43,8 @@ namespace Cognex.Telvaren.Components.Tests
             using (var f = new DisplayForm())
             {
                 f.ConnectTest("i8-controls");
-                var filmstrip = Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip");
-                var trigger = Find<TelvarenButton>(f.Display, "btnTrigger");
+                var filmstrip = DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip");
+                var trigger = DisplayForm.Find<TelvarenButton>(f.Display, "btnTrigger");
                 Assert.True(filmstrip.SaveButtonShown);
                 Assert.True(trigger.Visible);
 

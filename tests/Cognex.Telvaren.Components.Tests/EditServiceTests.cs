@@ -59,8 +59,8 @@ namespace Cognex.Telvaren.Components.Tests
                 var result = TelvarenDialogResult.None;
                 var number = new Number { IsWritable = true, Value = 3 };
                 Service(f).BeginEdit(number, TelvarenDialogResult.OK, null, r => result = r);
-                TextEntryTests.Click(f.Display, "btnStepUp");
-                TextEntryTests.Click(f.Display, "btnOk");
+                DisplayForm.Click(f.Screen, "btnStepUp");
+                DisplayForm.Click(f.Screen, "btnOk");
                 Assert.Equal(TelvarenDialogResult.OK, result);
                 Assert.Equal(3.5, number.Value);
 
@@ -80,7 +80,7 @@ namespace Cognex.Telvaren.Components.Tests
                 var result = TelvarenDialogResult.None;
                 var text = new Text();
                 Service(f).BeginEdit(text, TelvarenDialogResult.OK, null, r => result = r);
-                TextEntryTests.Click(f.Display, "btnOk");
+                DisplayForm.Click(f.Screen, "btnOk");
                 Assert.Equal("abcd", text.Value);
 
                 text.Value = "xyz";
@@ -91,14 +91,14 @@ namespace Cognex.Telvaren.Components.Tests
 
                 var options = new Choice();
                 Service(f).BeginEdit(options, TelvarenDialogResult.OK, null, r => result = r);
-                TextEntryTests.Click(f.Display, "btnOption2");
-                TextEntryTests.Click(f.Display, "btnOk");
+                DisplayForm.Click(f.Screen, "btnOption2");
+                DisplayForm.Click(f.Screen, "btnOk");
                 Assert.Equal(TelvarenDialogResult.OK, result);
                 Assert.Equal(2, options.Value);
 
                 var plain = new Plain();
                 Service(f).BeginEdit(plain, TelvarenDialogResult.OK, null, r => result = r);
-                TextEntryTests.Click(f.Display, "btnOk");
+                DisplayForm.Click(f.Screen, "btnOk");
                 Assert.Equal("7!", plain.Value);
             }
         }

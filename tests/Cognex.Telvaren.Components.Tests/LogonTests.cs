@@ -20,9 +20,9 @@ namespace Cognex.Telvaren.Components.Tests
 
         static void EnterPassword(DisplayForm f, string password)
         {
-            Assert.Equal('*', TextEntryTests.Find<TextBox>(f.Display, "txtEntry").PasswordChar);
-            TextEntryTests.Find<TextBox>(f.Display, "txtEntry").Text = password;
-            TextEntryTests.Click(f.Display, "btnOk");
+            Assert.Equal('*', DisplayForm.Find<TextBox>(f.Screen, "txtEntry").PasswordChar);
+            DisplayForm.Find<TextBox>(f.Screen, "txtEntry").Text = password;
+            DisplayForm.Click(f.Screen, "btnOk");
         }
 
         [Fact]
@@ -43,8 +43,8 @@ namespace Cognex.Telvaren.Components.Tests
                 logon.RequestAuthorization(ok => authorized = ok);
                 EnterPassword(f, "guess");
                 Assert.False(authorized);
-                Assert.Contains(Strings.OperatorAccessDenied, TextEntryTests.Find<TelvarenLabel>(f.Display, "lblMessage").Text);
-                TextEntryTests.Click(f.Display, "btnOK");
+                Assert.Contains(Strings.OperatorAccessDenied, DisplayForm.Find<TelvarenLabel>(f.Screen, "lblMessage").Text);
+                DisplayForm.Click(f.Screen, "btnOK");
 
                 logon.RequestAuthorization(ok => authorized = ok);
                 EnterPassword(f, "secret");

@@ -14,26 +14,6 @@ namespace Cognex.Telvaren.Components.Tests
     /// <summary>Jobs 5-7: the adjust image and zoom/pan screens, the filmstrip and image saving, driven by their buttons.</summary>
     public class OperatorScreenTests
     {
-        static TelvarenScreen Current(DisplayForm f)
-        {
-            return ((TelvarenScreenContainer)f.Display.ScreenContainer).CurrentScreen;
-        }
-
-        static T Find<T>(Control root, string name) where T : Control
-        {
-            Control[] found = root.Controls.Find(name, true);
-            Assert.True(found.Length > 0, name + " not found");
-            return (T)found[0];
-        }
-
-        static void Click(Control root, string name)
-        {
-            var button = Find<TelvarenButton>(root, name);
-            Assert.True(button.Enabled, name + " is disabled");
-            button.PerformClick();
-            DisplayForm.Pump();
-        }
-
         [Fact]
         public void RotateOnAdjustImageScreenIsKeptByOkAndUndoneByCancel()
         {
@@ -42,20 +22,20 @@ namespace Cognex.Telvaren.Components.Tests
                 f.ConnectTest("i6-adjust");
                 TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor("i6-adjust");
 
-                Click(f.Display, "btnAdjustImage");
-                TelvarenScreen screen = Current(f);
+                DisplayForm.Click(f.Display, "btnAdjustImage");
+                TelvarenScreen screen = f.Screen;
                 Assert.IsType<TelvarenAdjustImageScreen>(screen);
-                Click(screen, "btnRotateCW");
+                DisplayForm.Click(screen, "btnRotateCW");
                 Assert.Equal(90, sensor.RotateAngle);
-                Click(screen, "btnOK");
-                Assert.Null(Current(f));
+                DisplayForm.Click(screen, "btnOK");
+                Assert.Null(f.Screen);
                 Assert.Equal(90, sensor.RotateAngle);
 
-                Click(f.Display, "btnAdjustImage");
-                Click(Current(f), "btnRotateCW");
+                DisplayForm.Click(f.Display, "btnAdjustImage");
+                DisplayForm.Click(f.Screen, "btnRotateCW");
                 Assert.Equal(180, sensor.RotateAngle);
-                Click(Current(f), "btnCancel");
-                Assert.Null(Current(f));
+                DisplayForm.Click(f.Screen, "btnCancel");
+                Assert.Null(f.Screen);
                 Assert.Equal(90, sensor.RotateAngle);
                 sensor.LoadSystemSettings(); // OK saved the quarter turn
                 Assert.Equal(90, sensor.RotateAngle);
@@ -71,22 +51,22 @@ namespace Cognex.Telvaren.Components.Tests
                 TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor("i6-focus");
                 sensor.SoftOnline = TelvarenCondition.True;
                 f.Display.LiveImageQuality = TelvarenImageQuality.Smooth;
-                Click(f.Display, "btnAdjustImage");
-                TelvarenScreen screen = Current(f);
+                DisplayForm.Click(f.Display, "btnAdjustImage");
+                TelvarenScreen screen = f.Screen;
 
-                Click(screen, "btnFocus");
-                Click(Current(f), "btnNo");
-                Assert.False(Find<TelvarenButton>(screen, "btnFocus").Latched);
+                DisplayForm.Click(screen, "btnFocus");
+                DisplayForm.Click(f.Screen, "btnNo");
+                Assert.False(DisplayForm.Find<TelvarenButton>(screen, "btnFocus").Latched);
                 Assert.Equal(TelvarenCondition.True, sensor.SoftOnline);
 
-                Click(screen, "btnFocus");
-                Click(Current(f), "btnYes");
-                Assert.Same(screen, Current(f));
+                DisplayForm.Click(screen, "btnFocus");
+                DisplayForm.Click(f.Screen, "btnYes");
+                Assert.Same(screen, f.Screen);
                 Assert.Equal(TelvarenCondition.False, sensor.SoftOnline);
                 Assert.Equal(TelvarenCondition.True, sensor.LiveAcquisition);
                 Assert.Equal(TelvarenImageQuality.Smooth, sensor.ImageConfiguration.ImageQuality);
 
-                Click(screen, "btnCancel");
+                DisplayForm.Click(screen, "btnCancel");
                 Assert.Equal(TelvarenCondition.False, sensor.LiveAcquisition);
             }
         }
@@ -99,14 +79,14 @@ namespace Cognex.Telvaren.Components.Tests
                 TelvarenTestSensor sensor = Freeze(f, "i6-zoom");
                 TelvarenZoomMode mode = sensor.ZoomMode;
 
-                Click(f.Display, "btnZoomPanFilmstrip");
-                TelvarenScreen screen = Current(f);
+                DisplayForm.Click(f.Display, "btnZoomPanFilmstrip");
+                TelvarenScreen screen = f.Screen;
                 Assert.IsType<TelvarenZoomPanScreen>(screen);
-                Click(screen, "btnZoomIn");
+                DisplayForm.Click(screen, "btnZoomIn");
                 Assert.Equal(TelvarenZoomMode.Manual, sensor.ZoomMode);
                 Assert.True(sensor.ROISize.X < TelvarenTestSensor.ImageWidth);
-                Click(screen, "btnCancel");
-                Assert.Null(Current(f));
+                DisplayForm.Click(screen, "btnCancel");
+                Assert.Null(f.Screen);
                 Assert.Equal(mode, sensor.ZoomMode);
             }
         }
@@ -118,22 +98,22 @@ namespace Cognex.Telvaren.Components.Tests
             {
                 TelvarenTestSensor sensor = Freeze(f, "i6-zoomok");
                 TelvarenZoomMode mode = sensor.ZoomMode;
-                Click(f.Display, "btnZoomPanFilmstrip");
-                Click(Current(f), "btnZoomOut");
+                DisplayForm.Click(f.Display, "btnZoomPanFilmstrip");
+                DisplayForm.Click(f.Screen, "btnZoomOut");
                 Assert.Equal(mode, sensor.ZoomMode);
-                Click(Current(f), "btnZoomIn");
-                Click(Current(f), "btnZoomIn");
-                Click(Current(f), "btnOK");
+                DisplayForm.Click(f.Screen, "btnZoomIn");
+                DisplayForm.Click(f.Screen, "btnZoomIn");
+                DisplayForm.Click(f.Screen, "btnOK");
                 float zoomed = sensor.ROISize.X;
                 Assert.True(zoomed < TelvarenTestSensor.ImageWidth);
 
-                Click(f.Display, "btnZoomPanFilmstrip");
+                DisplayForm.Click(f.Display, "btnZoomPanFilmstrip");
                 Assert.Equal(zoomed, sensor.ROISize.X);
-                Click(Current(f), "btnZoomIn");
-                Click(Current(f), "btnOK");
+                DisplayForm.Click(f.Screen, "btnZoomIn");
+                DisplayForm.Click(f.Screen, "btnOK");
                 Assert.True(sensor.ROISize.X < zoomed);
 
-                Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").SelectSlot(1);
+                DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").SelectSlot(1);
                 DisplayForm.Pump();
                 Assert.False(sensor.IsFrozen);
                 Assert.Equal(mode, sensor.ZoomMode);
@@ -145,17 +125,17 @@ namespace Cognex.Telvaren.Components.Tests
         {
             SaveTest("i6-save", (f, sensor, dir) =>
             {
-                Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").PressSaveImages();
+                DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").PressSaveImages();
                 DisplayForm.Pump();
-                var entry = Assert.IsType<TelvarenTextEntryScreen>(Current(f));
+                var entry = Assert.IsType<TelvarenTextEntryScreen>(f.Screen);
                 entry.Text = "a..b";
-                Assert.Equal(Strings.ImageNameReferencesParentFolder, Find<TelvarenLabel>(entry, "lblStatus").Text);
-                Assert.False(Find<TelvarenButton>(entry, "btnOk").Enabled);
+                Assert.Equal(Strings.ImageNameReferencesParentFolder, DisplayForm.Find<TelvarenLabel>(entry, "lblStatus").Text);
+                Assert.False(DisplayForm.Find<TelvarenButton>(entry, "btnOk").Enabled);
                 entry.Text = "set";
-                Click(entry, "btnOk");
+                DisplayForm.Click(entry, "btnOk");
 
                 Assert.Equal(Strings.SaveImagesCompleted, Message(f));
-                Click(Current(f), "btnOK");
+                DisplayForm.Click(f.Screen, "btnOK");
                 string[] files = Directory.GetFiles(dir);
                 Array.Sort(files);
                 Assert.Equal(new[] { "set_01.bmp", "set_02.bmp", "set_03.bmp" }, Array.ConvertAll(files, Path.GetFileName));
@@ -180,18 +160,18 @@ namespace Cognex.Telvaren.Components.Tests
                 var answer = new Timer { Interval = 20 };
                 answer.Tick += delegate
                 {
-                    Control[] no = Current(f).Controls.Find("btnNo", true);
+                    Control[] no = f.Screen.Controls.Find("btnNo", true);
                     if (no.Length == 0) return;
                     answer.Stop();
                     asked = Message(f);
                     ((TelvarenButton)no[0]).PerformClick();
                 };
-                Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").PressSaveImages();
+                DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").PressSaveImages();
                 DisplayForm.Pump();
-                var entry = (TelvarenTextEntryScreen)Current(f);
+                var entry = (TelvarenTextEntryScreen)f.Screen;
                 entry.Text = "old";
                 answer.Start();
-                Click(entry, "btnOk");
+                DisplayForm.Click(entry, "btnOk");
                 answer.Dispose();
 
                 Assert.Equal(string.Format(Strings.ImageAlreadyExists, "old_01"), asked);
@@ -210,10 +190,10 @@ namespace Cognex.Telvaren.Components.Tests
                 settings.FileName = "part";
                 settings.SaveAllImages = false;
                 settings.SilentMode = true;
-                var filmstrip = Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip");
+                var filmstrip = DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip");
                 filmstrip.PressSaveImages();
                 DisplayForm.Pump();
-                Assert.Null(Current(f));
+                Assert.Null(f.Screen);
                 Assert.Equal(new[] { Path.Combine(dir, "part.bmp") }, Directory.GetFiles(dir));
 
                 settings.SavePath = Path.Combine(dir, "missing");
@@ -229,7 +209,7 @@ namespace Cognex.Telvaren.Components.Tests
             f.ConnectTest(host);
             TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor(host);
             for (int i = 0; i < 3; i++) sensor.Acquire();
-            Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").SelectSlot(1);
+            DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").SelectSlot(1);
             DisplayForm.Pump();
             Assert.True(sensor.IsFrozen);
             return sensor;
@@ -255,7 +235,7 @@ namespace Cognex.Telvaren.Components.Tests
 
         static string Message(DisplayForm f)
         {
-            return Find<TelvarenLabel>(Current(f), "lblMessage").Text;
+            return DisplayForm.Find<TelvarenLabel>(f.Screen, "lblMessage").Text;
         }
     }
 }

@@ -13,28 +13,7 @@ namespace Cognex.Telvaren.Components.Tests
 {
     public class StatusPanelTests
     {
-        static Control Find(Control root, string name)
-        {
-            foreach (Control c in root.Controls)
-            {
-                if (c.Name == name) return c;
-                Control found = Find(c, name);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
-        static TelvarenScreen Screen(DisplayForm f) { return ((TelvarenScreenContainer)f.Display.ScreenContainer).CurrentScreen; }
-
-        static void Tap(Control root, string name)
-        {
-            Control c = Find(root, name);
-            if (c is TelvarenToggleButton) ((TelvarenToggleButton)c).PerformClick();
-            else ((TelvarenButton)c).PerformClick();
-            DisplayForm.Pump();
-        }
-
-        static TelvarenViewControl ViewControl(DisplayForm f) { return (TelvarenViewControl)Find(f.Display, "telvarenViewControl"); }
+        static TelvarenViewControl ViewControl(DisplayForm f) { return (TelvarenViewControl)DisplayForm.Find<Control>(f.Display, "telvarenViewControl"); }
 
         static string ShownView(DisplayForm f) { return ((TelvarenSystemConnectionView)ViewControl(f).View).ViewName; }
 
@@ -51,23 +30,23 @@ namespace Cognex.Telvaren.Components.Tests
             {
                 f.ConnectTest("i5-online");
                 ITelvarenOnlineOfflineService online = f.Display.OnlineOfflineService;
-                Control status = Find(f.Display, "telvarenSystemStatusDisplay");
+                Control status = DisplayForm.Find<Control>(f.Display, "telvarenSystemStatusDisplay");
                 Assert.Equal(TelvarenCondition.False, online.SoftOnline);
 
-                Tap(f.Display, "btnOnline");
-                Assert.NotNull(Find(Screen(f), "btnYes"));
-                Tap(Screen(f), "btnNo");
-                Assert.Null(Screen(f));
+                DisplayForm.Click(f.Display, "btnOnline");
+                Assert.NotNull(DisplayForm.Find<Control>(f.Screen, "btnYes"));
+                DisplayForm.Click(f.Screen, "btnNo");
+                Assert.Null(f.Screen);
                 Assert.Equal(TelvarenCondition.False, online.SoftOnline);
 
-                Tap(f.Display, "btnOnline");
-                Tap(Screen(f), "btnYes");
-                Assert.Null(Screen(f));
+                DisplayForm.Click(f.Display, "btnOnline");
+                DisplayForm.Click(f.Screen, "btnYes");
+                Assert.Null(f.Screen);
                 Assert.Equal(TelvarenCondition.True, online.IsOnline);
                 DisplayForm.WaitFor(() => status.Text.Contains("Online"), "the status display to show online");
 
-                Tap(f.Display, "btnOnline");
-                Tap(Screen(f), "btnYes");
+                DisplayForm.Click(f.Display, "btnOnline");
+                DisplayForm.Click(f.Screen, "btnYes");
                 Assert.Equal(TelvarenCondition.False, online.SoftOnline);
             }
         }
@@ -81,8 +60,8 @@ namespace Cognex.Telvaren.Components.Tests
                 int updates = 0;
                 ((ITelvarenUpdateControl)f.Display.GetService(typeof(ITelvarenUpdateControl))).UpdateReceived += delegate { updates++; };
 
-                Tap(f.Display, "btnTrigger");
-                Tap(f.Display, "btnTrigger");
+                DisplayForm.Click(f.Display, "btnTrigger");
+                DisplayForm.Click(f.Display, "btnTrigger");
 
                 var queue = (ITelvarenResultsQueueService)f.Display.GetService(typeof(ITelvarenResultsQueueService));
                 Assert.Equal(2, NewestSequenceNumber(f));
@@ -104,27 +83,27 @@ namespace Cognex.Telvaren.Components.Tests
 
                 for (int i = 1; i <= names.Length; i++)
                 {
-                    Tap(f.Display, "btnNextView");
+                    DisplayForm.Click(f.Display, "btnNextView");
                     Assert.Equal(names[i % names.Length], ShownView(f));
                 }
 
-                var filmstrip = (TelvarenFilmstrip)Find(f.Display, "telvarenFilmstrip");
+                var filmstrip = (TelvarenFilmstrip)DisplayForm.Find<Control>(f.Display, "telvarenFilmstrip");
                 filmstrip.SelectSlot(0);
                 DisplayForm.Pump();
-                Assert.True(Find(f.Display, "btnZoomPanFilmstrip").Visible);
-                Assert.False(Find(f.Display, "btnAdjustImage").Visible);
+                Assert.True(DisplayForm.Find<Control>(f.Display, "btnZoomPanFilmstrip").Visible);
+                Assert.False(DisplayForm.Find<Control>(f.Display, "btnAdjustImage").Visible);
                 filmstrip.SelectSlot(0);
                 DisplayForm.Pump();
-                Assert.False(Find(f.Display, "btnZoomPanFilmstrip").Visible);
-                Assert.True(Find(f.Display, "btnAdjustImage").Visible);
+                Assert.False(DisplayForm.Find<Control>(f.Display, "btnZoomPanFilmstrip").Visible);
+                Assert.True(DisplayForm.Find<Control>(f.Display, "btnAdjustImage").Visible);
 
-                Assert.True(Find(f.Display, "btnOnline").Visible);
+                Assert.True(DisplayForm.Find<Control>(f.Display, "btnOnline").Visible);
                 f.Display.OperatorControls = TelvarenOperatorControls.Trigger;
                 DisplayForm.Pump();
-                Assert.False(Find(f.Display, "btnOnline").Visible);
-                Assert.False(Find(f.Display, "btnNextView").Visible);
-                Assert.False(Find(f.Display, "btnAdjustImage").Visible);
-                Assert.True(Find(f.Display, "btnTrigger").Visible);
+                Assert.False(DisplayForm.Find<Control>(f.Display, "btnOnline").Visible);
+                Assert.False(DisplayForm.Find<Control>(f.Display, "btnNextView").Visible);
+                Assert.False(DisplayForm.Find<Control>(f.Display, "btnAdjustImage").Visible);
+                Assert.True(DisplayForm.Find<Control>(f.Display, "btnTrigger").Visible);
             }
         }
 
@@ -155,19 +134,19 @@ namespace Cognex.Telvaren.Components.Tests
             using (var f = new DisplayForm())
             {
                 f.ConnectTest("i5-region");
-                Tap(f.Display, "btnTrigger");
+                DisplayForm.Click(f.Display, "btnTrigger");
                 f.Display.SelectView("Region");
                 TelvarenViewControl control = ViewControl(f);
 
                 control.Touch(new Point(2, 2));
-                Assert.Null(Screen(f));
+                Assert.Null(f.Screen);
 
                 // The stand-in's region spans 100..300 x 100..250 of a 640 x 480 image shown to fit.
                 Rectangle r = control.ClientRectangle;
                 float scale = Math.Min(r.Width / 640f, r.Height / 480f);
                 control.Touch(new Point((int)(r.Width / 2 + (200 - 320) * scale), (int)(r.Height / 2 + (175 - 240) * scale)));
                 DisplayForm.Pump();
-                Assert.IsType<TelvarenViewEditScreen>(Screen(f));
+                Assert.IsType<TelvarenViewEditScreen>(f.Screen);
                 Assert.Equal(TelvarenDisplayState.Editing, f.Display.DisplayState);
             }
         }

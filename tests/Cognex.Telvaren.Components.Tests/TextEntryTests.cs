@@ -9,29 +9,13 @@ namespace Cognex.Telvaren.Components.Tests
 {
     public class TextEntryTests
     {
-        /// <summary>The control of that name on the display's current screen.</summary>
-        internal static T Find<T>(TelvarenHmiDisplay display, string name) where T : Control
+        static void Key(DisplayForm f, int strip, int index)
         {
-            TelvarenScreen screen = ((TelvarenScreenContainer)display.ScreenContainer).CurrentScreen;
-            Assert.NotNull(screen);
-            Control[] found = screen.Controls.Find(name, true);
-            Assert.True(found.Length > 0, name + " not found on " + screen.GetType().Name);
-            return (T)found[0];
-        }
-
-        internal static void Click(TelvarenHmiDisplay display, string name)
-        {
-            Find<TelvarenButton>(display, name).PerformClick();
+            DisplayForm.Find<TelvarenKeyStrip>(f.Screen, "telvarenKeyStrip" + strip).PressKey(index);
             DisplayForm.Pump(20);
         }
 
-        static void Key(TelvarenHmiDisplay display, int strip, int index)
-        {
-            Find<TelvarenKeyStrip>(display, "telvarenKeyStrip" + strip).PressKey(index);
-            DisplayForm.Pump(20);
-        }
-
-        static TextBox Box(TelvarenHmiDisplay display) { return Find<TextBox>(display, "txtEntry"); }
+        static TextBox Box(DisplayForm f) { return DisplayForm.Find<TextBox>(f.Screen, "txtEntry"); }
 
         [Fact]
         public void OnScreenKeysTypeMaskedTextUpToMaxLengthAndOkReturnsIt()
@@ -43,19 +27,19 @@ namespace Cognex.Telvaren.Components.Tests
                 f.Display.ShowTextEntryScreen("Name", "", true, 3, null, (r, t) => { result = r; text = t; });
                 DisplayForm.Pump();
 
-                Click(f.Display, "btnShift");
-                Key(f.Display, 3, 0);            // a, shifted
-                Key(f.Display, 4, 4);            // b: shift was one-shot
-                Click(f.Display, "btnBackspace");
-                Click(f.Display, "btnCapsLock");
-                Key(f.Display, 4, 4);            // B
-                Click(f.Display, "btnCapsLock");
-                Key(f.Display, 1, 0);            // 1
-                Key(f.Display, 1, 1);            // 2: beyond the maximum length
-                Assert.Equal("AB1", Box(f.Display).Text);
-                Assert.Equal('*', Box(f.Display).PasswordChar);
+                DisplayForm.Click(f.Screen, "btnShift");
+                Key(f, 3, 0);            // a, shifted
+                Key(f, 4, 4);            // b: shift was one-shot
+                DisplayForm.Click(f.Screen, "btnBackspace");
+                DisplayForm.Click(f.Screen, "btnCapsLock");
+                Key(f, 4, 4);            // B
+                DisplayForm.Click(f.Screen, "btnCapsLock");
+                Key(f, 1, 0);            // 1
+                Key(f, 1, 1);            // 2: beyond the maximum length
+                Assert.Equal("AB1", Box(f).Text);
+                Assert.Equal('*', Box(f).PasswordChar);
 
-                Click(f.Display, "btnOk");
+                DisplayForm.Click(f.Screen, "btnOk");
                 Assert.Equal(TelvarenDialogResult.OK, result);
                 Assert.Equal("AB1", text);
             }
@@ -72,17 +56,17 @@ namespace Cognex.Telvaren.Components.Tests
                     TelvarenDialogResult result = TelvarenDialogResult.None;
                     f.Display.ShowTextEntryScreen("Code", "ac", false, 0, t => t.Length < 3 ? "Too short" : null, (r, t) => result = r);
                     DisplayForm.Pump();
-                    Assert.False(Find<TelvarenButton>(f.Display, "btnOk").Enabled);
-                    Assert.Equal("Too short", Find<TelvarenLabel>(f.Display, "lblStatus").Text);
+                    Assert.False(DisplayForm.Find<TelvarenButton>(f.Screen, "btnOk").Enabled);
+                    Assert.Equal("Too short", DisplayForm.Find<TelvarenLabel>(f.Screen, "lblStatus").Text);
 
-                    Click(f.Display, "btnRight");
-                    Click(f.Display, "btnLeft");
-                    Key(f.Display, 4, 4);        // b, between a and c
-                    Assert.Equal("abc", Box(f.Display).Text);
-                    Assert.True(Find<TelvarenButton>(f.Display, "btnOk").Enabled);
-                    Assert.False(Find<TelvarenLabel>(f.Display, "lblStatus").Visible);
+                    DisplayForm.Click(f.Screen, "btnRight");
+                    DisplayForm.Click(f.Screen, "btnLeft");
+                    Key(f, 4, 4);        // b, between a and c
+                    Assert.Equal("abc", Box(f).Text);
+                    Assert.True(DisplayForm.Find<TelvarenButton>(f.Screen, "btnOk").Enabled);
+                    Assert.False(DisplayForm.Find<TelvarenLabel>(f.Screen, "lblStatus").Visible);
 
-                    Click(f.Display, "btnCancel");
+                    DisplayForm.Click(f.Screen, "btnCancel");
                     Assert.Equal(TelvarenDialogResult.Canceled, result);
                 }
             }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Cognex.Telvaren.ComponentModel;
+using Cognex.Telvaren.UserInterface;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -46,6 +47,26 @@ namespace Cognex.Telvaren.Components.Tests
         {
             Display.Connect("Test@" + host + ", admin");
             WaitFor(() => Display.ConnectionState == TelvarenConnectionState.Online, "online");
+            Pump();
+        }
+
+        /// <summary>The screen on top of the display, or null.</summary>
+        public TelvarenScreen Screen { get { return ((TelvarenScreenContainer)Display.ScreenContainer).CurrentScreen; } }
+
+        /// <summary>The control of that name below <paramref name="root"/>.</summary>
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            Control[] found = root.Controls.Find(name, true);
+            Assert.True(found.Length > 0, name + " not found");
+            return (T)found[0];
+        }
+
+        /// <summary>Taps the button of that name below <paramref name="root"/>, as an operator does.</summary>
+        public static void Click(Control root, string name)
+        {
+            Control c = Find<Control>(root, name);
+            if (c is Controls.TelvarenToggleButton) ((Controls.TelvarenToggleButton)c).PerformClick();
+            else ((Controls.TelvarenButton)c).PerformClick();
             Pump();
         }
 

@@ -28,8 +28,6 @@ namespace Cognex.Telvaren.Components.Tests
             return (TelvarenAggregateView)((TelvarenAggregateView)control.View).GetViews()[0];
         }
 
-        static TelvarenScreen Current(DisplayForm f) { return ((TelvarenScreenContainer)f.Display.ScreenContainer).CurrentScreen; }
-
         static void Key(TelvarenScreen screen, Keys key)
         {
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { new KeyEventArgs(key) });
@@ -48,27 +46,27 @@ namespace Cognex.Telvaren.Components.Tests
                 RectangleF onScreen = ((TelvarenZoomPanView)view.GetViews()[0]).GetTransform(bounds).ToScreen(new RectangleF(150, 150, 1, 1));
                 control.Touch(Point.Round(onScreen.Location));
                 DisplayForm.Pump();
-                TelvarenScreen screen = Current(f);
+                TelvarenScreen screen = f.Screen;
                 Assert.IsType<TelvarenViewEditScreen>(screen);
                 var region = (TelvarenTestRegion)((TelvarenGraphicsView)view.GetViews()[1]).SelectedHandle;
 
-                TextEntryTests.Click(f.Display, "btnNudgeE");
+                DisplayForm.Click(f.Screen, "btnNudgeE");
                 Assert.Equal(101, region.Rectangle.X);
-                var x = TextEntryTests.Find<TelvarenEditNumberControl>(f.Display, "nedFeedback2a");
+                var x = DisplayForm.Find<TelvarenEditNumberControl>(f.Screen, "nedFeedback2a");
                 Assert.Equal(101, x.Value);
 
                 x.EditValue(500);                // the region's right edge passes the image's
                 DisplayForm.Pump(20);
                 Assert.Equal(500, region.Rectangle.X);
-                Assert.False(TextEntryTests.Find<TelvarenButton>(f.Display, "btnOK").Enabled);
-                Assert.True(TextEntryTests.Find<TelvarenLabel>(f.Display, "lblOffImage").Visible);
+                Assert.False(DisplayForm.Find<TelvarenButton>(f.Screen, "btnOK").Enabled);
+                Assert.True(DisplayForm.Find<TelvarenLabel>(f.Screen, "lblOffImage").Visible);
                 Key(screen, Keys.Enter);
-                Assert.Same(screen, Current(f));
+                Assert.Same(screen, f.Screen);
 
                 x.EditValue(300);
-                Assert.True(TextEntryTests.Find<TelvarenButton>(f.Display, "btnOK").Enabled);
+                Assert.True(DisplayForm.Find<TelvarenButton>(f.Screen, "btnOK").Enabled);
                 Key(screen, Keys.Enter);
-                Assert.Null(Current(f));
+                Assert.Null(f.Screen);
                 Assert.Equal(300, region.Rectangle.X);
             }
         }
@@ -84,19 +82,19 @@ namespace Cognex.Telvaren.Components.Tests
                 var result = TelvarenDialogResult.None;
                 edit.BeginEdit(view, TelvarenDialogResult.OK | TelvarenDialogResult.Cancel | TelvarenDialogResult.Retry, "Edit", r => result = r);
                 DisplayForm.Pump();
-                Assert.Equal(Strings.SelectHandle, TextEntryTests.Find<TelvarenButton>(f.Display, "btnNextHandle").Text);
-                Assert.False(TextEntryTests.Find<TelvarenButton>(f.Display, "btnNudgeE").Visible);
+                Assert.Equal(Strings.SelectHandle, DisplayForm.Find<TelvarenButton>(f.Screen, "btnNextHandle").Text);
+                Assert.False(DisplayForm.Find<TelvarenButton>(f.Screen, "btnNudgeE").Visible);
 
-                TextEntryTests.Click(f.Display, "btnNextHandle");
-                Assert.True(TextEntryTests.Find<TelvarenButton>(f.Display, "btnNudgeE").Visible);
+                DisplayForm.Click(f.Screen, "btnNextHandle");
+                Assert.True(DisplayForm.Find<TelvarenButton>(f.Screen, "btnNudgeE").Visible);
                 var zoom = (ITelvarenZoomPanSettingsService)f.Display.GetService(typeof(ITelvarenZoomPanSettingsService));
                 TelvarenZoomMode mode = zoom.ZoomMode;
-                TextEntryTests.Click(f.Display, "btnZoomPan");
-                TextEntryTests.Click(f.Display, "btnZoomIn");
-                TextEntryTests.Click(f.Display, "btnOK");   // of the zoom/pan screen
+                DisplayForm.Click(f.Screen, "btnZoomPan");
+                DisplayForm.Click(f.Screen, "btnZoomIn");
+                DisplayForm.Click(f.Screen, "btnOK");   // of the zoom/pan screen
                 Assert.Equal(TelvarenZoomMode.Manual, zoom.ZoomMode);
 
-                TextEntryTests.Click(f.Display, "btnRetry");
+                DisplayForm.Click(f.Screen, "btnRetry");
                 Assert.Equal(TelvarenDialogResult.Retry, result);
                 Assert.Equal(mode, zoom.ZoomMode);           // the edit screen restores the zoom it found
             }
