@@ -46,13 +46,8 @@ namespace Cognex.Telvaren.Drawing
         {
             if (Shape == TelvarenBorderShape.None || Size <= 0) return;
             Rectangle r = new Rectangle(bounds.X + Margin, bounds.Y + Margin, bounds.Width - 2 * Margin - 1, bounds.Height - 2 * Margin - 1);
-            using (Pen p = new Pen(Effect == TelvarenBorderEffect.Raised ? ControlPaint.Light(color) : color, Size))
+            using (Pen p = new Pen(Effect == TelvarenBorderEffect.Raised ? System.Windows.Forms.ControlPaint.Light(color) : color, Size))
                 g.DrawRectangle(p, r);
-        }
-
-        static class ControlPaint
-        {
-            public static Color Light(Color c) { return System.Windows.Forms.ControlPaint.Light(c); }
         }
     }
 

@@ -115,7 +115,6 @@ namespace Cognex.Telvaren.Sensor
                 if (value == TelvarenCondition.True) LiveAcquisition = TelvarenCondition.False;
                 RaisePropertyChanged("SoftOnline");
                 RaisePropertyChanged("IsOnline");
-                if (LiveAcquisitionPossibleChanged != null) LiveAcquisitionPossibleChanged(this, EventArgs.Empty);
             }
         }
 

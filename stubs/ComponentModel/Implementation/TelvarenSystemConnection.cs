@@ -43,8 +43,6 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
         /// <summary>Milliseconds since the connection was lost.</summary>
         public int DisconnectedTime { get { return Environment.TickCount - _disconnectedSince; } }
 
-        public string DisplayName { get { return _item.DisplayName; } }
-
         public void ShowConnectingTo()
         {
             SetStatus("Connecting to " + _item.DisplayName + "...", null);

@@ -7,15 +7,13 @@ using Cognex.Telvaren.View.Implementation;
 
 namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
 {
-    public class TelvarenSystemGroup : ITelvarenSystem
+    public class TelvarenSystemGroup
     {
-        readonly TelvarenSystemInformation _information;
         readonly List<TelvarenSystemConnection> _connections = new List<TelvarenSystemConnection>();
         readonly List<ITelvarenSystem> _watched = new List<ITelvarenSystem>();
 
         public TelvarenSystemGroup(TelvarenSystemInformation information)
         {
-            _information = information;
         }
 
         public event EventHandler ServicesChanged;
@@ -23,20 +21,6 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
         public TelvarenStatusLevelStyle StatusIconStyle { get; set; }
 
         public TelvarenSystemConnection[] Connections { get { return _connections.ToArray(); } }
-
-        public ITelvarenSystemInformation SystemInformation { get { return _information; } }
-
-        /// <summary>Running when any connected system runs.</summary>
-        public TelvarenSystemState SystemState
-        {
-            get
-            {
-                foreach (TelvarenSystemConnection c in _connections)
-                    if (c.ConnectedSystem != null && c.ConnectedSystem.SystemState == TelvarenSystemState.Running)
-                        return TelvarenSystemState.Running;
-                return TelvarenSystemState.Offline;
-            }
-        }
 
         public void AddConnections(TelvarenSystemConnection[] connections)
         {
@@ -60,7 +44,6 @@ namespace Cognex.Telvaren.ComponentModel.Implementation.SystemGroup
         /// <summary>The service of the first connected system that offers it.</summary>
         public object GetService(Type serviceType)
         {
-            if (serviceType.IsInstanceOfType(this)) return this;
             foreach (TelvarenSystemConnection c in _connections)
             {
                 object service = c.ConnectedSystem == null ? null : c.ConnectedSystem.GetService(serviceType);

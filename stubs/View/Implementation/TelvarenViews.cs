@@ -197,8 +197,6 @@ namespace Cognex.Telvaren.View.Implementation
             _image = image;
         }
 
-        public ITelvarenSystem System { get { return _system; } }
-
         public ITelvarenZoomPanSettingsService ZoomPanSettings
         {
             get { return (ITelvarenZoomPanSettingsService)_system.GetService(typeof(ITelvarenZoomPanSettingsService)); }
