@@ -163,7 +163,7 @@ namespace Cognex.Telvaren.Components
 						ForceConnect = true;
 						break;
 					default:
-						throw new ArgumentException(Strings.InvalidAutoConnectStringForce);
+						throw new ArgumentException(string.Format(Strings.InvalidAutoConnectStringForce, parts[0].Trim(), parts[3].Trim()));
 				}
 			}
 		}

@@ -5,7 +5,7 @@ using Cognex.Telvaren.Components;
 
 namespace HmiDisplayExample
 {
-    /// <summary>A form holding one display; the first argument, if any, is its AutoConnectString.</summary>
+    /// <summary>A form holding one display; the first argument, if any, is its AutoConnectString, the second the folder images are saved to.</summary>
     static class Program
     {
         [STAThread]
@@ -17,6 +17,8 @@ namespace HmiDisplayExample
             form.Controls.Add(display);
             if (args.Length > 0)
                 display.AutoConnectString = args[0];
+            if (args.Length > 1)
+                display.ImageSaveSettings.SavePath = args[1];
             Application.Run(form);
         }
     }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Cognex.Telvaren;
 using Cognex.Telvaren.Components;
 using Cognex.Telvaren.Controls;
-using Cognex.Telvaren.Diagnostics;
 using Cognex.Telvaren.UserInterface;
 
 namespace Cognex.Telvaren.Components.Internal
@@ -14,6 +13,7 @@ namespace Cognex.Telvaren.Components.Internal
 	/// <summary>
 	/// Provides a full screen UI for number entry, with a keypad and step buttons
 	/// </summary>
+	[CLSCompliant(false)]
 	public class TelvarenNumericEntryScreen : TelvarenScreen
 	{
 		/// <summary>
@@ -33,7 +33,7 @@ namespace Cognex.Telvaren.Components.Internal
 
 		private string _text = String.Empty;
 		private bool _replaceOnType;
-		private CultureInfo _culture = TelvarenApplication.Culture;
+		private System.Globalization.CultureInfo _culture = TelvarenApplication.Culture;
 		private double _min;
 		private double _max;
 		private double _step;
@@ -121,14 +121,6 @@ namespace Cognex.Telvaren.Components.Internal
 			return double.TryParse(_text, NumberStyles.Float, CultureInfo.CurrentCulture, out number);
 		}
 
-		/// <summary>
-		/// The entered text
-		/// </summary>
-		public string EntryText
-		{
-			get { return _text; }
-		}
-
 		private void Initialize(double value, double min, double max, double step, int decimalPlaces, TelvarenNumericValidator validator)
 		{
 			_min = min;
@@ -183,7 +175,7 @@ namespace Cognex.Telvaren.Components.Internal
 			return (_validator != null) ? _validator(_text) : null;
 		}
 
-		private void btnOk_Click(object sender, EventArgs e)
+		private void btnOk_Click( object sender, EventArgs e )
 		{
 			try
 			{
@@ -197,15 +189,22 @@ namespace Cognex.Telvaren.Components.Internal
 					ShowStatus(message);
 				}
 			}
-			catch (Exception ex)
+			catch ( Exception ex )
 			{
-				TelvarenApplication.LogCriticalException("btnOk_Click", ex);
+				TelvarenApplication.LogCriticalException( "btnOk_Click", ex );
 			}
 		}
 
-		private void btnCancel_Click(object sender, EventArgs e)
+		private void btnCancel_Click( object sender, EventArgs e )
 		{
-			Close(TelvarenDialogResult.Canceled);
+			try
+			{
+				Close(TelvarenDialogResult.Canceled);
+			}
+			catch ( Exception ex )
+			{
+				TelvarenApplication.LogCriticalException( "btnCancel_Click", ex );
+			}
 		}
 
 		private void Step(double change)
@@ -219,14 +218,28 @@ namespace Cognex.Telvaren.Components.Internal
 			SetText(Format(Math.Max(_min, Math.Min(_max, number + change))));
 		}
 
-		private void btnStepUp_Click(object sender, EventArgs e)
+		private void btnStepUp_Click( object sender, EventArgs e )
 		{
-			Step(_step);
+			try
+			{
+				Step(_step);
+			}
+			catch ( Exception ex )
+			{
+				TelvarenApplication.LogCriticalException( "btnStepUp_Click", ex );
+			}
 		}
 
-		private void btnStepDown_Click(object sender, EventArgs e)
+		private void btnStepDown_Click( object sender, EventArgs e )
 		{
-			Step(-_step);
+			try
+			{
+				Step(-_step);
+			}
+			catch ( Exception ex )
+			{
+				TelvarenApplication.LogCriticalException( "btnStepDown_Click", ex );
+			}
 		}
 
 		/// <summary>
@@ -234,27 +247,34 @@ namespace Cognex.Telvaren.Components.Internal
 		/// key changes the sign and the backspace key removes the last character. The first digit
 		/// or point typed after Show replaces the shown value, and backspace then clears it.
 		/// </summary>
-		private void key_Click(object sender, EventArgs e)
+		private void key_Click( object sender, EventArgs e )
 		{
-			string key = (string)((TelvarenButton)sender).Tag;
-			NumberFormatInfo nfi = CultureInfo.CurrentCulture.NumberFormat;
-			string text = (_replaceOnType && key != KeySign) ? String.Empty : _text;
+			try
+			{
+				string key = (string)((TelvarenButton)sender).Tag;
+				NumberFormatInfo nfi = CultureInfo.CurrentCulture.NumberFormat;
+				string text = (_replaceOnType && key != KeySign) ? String.Empty : _text;
 
-			if (key == KeyBackspace)
-			{
-				SetText((text.Length > 0) ? text.Substring(0, text.Length - 1) : text);
+				if (key == KeyBackspace)
+				{
+					SetText((text.Length > 0) ? text.Substring(0, text.Length - 1) : text);
+				}
+				else if (key == KeySign)
+				{
+					SetText(text.StartsWith(nfi.NegativeSign) ? text.Substring(nfi.NegativeSign.Length) : nfi.NegativeSign + text);
+				}
+				else if (key == KeyPoint)
+				{
+					SetText((text.IndexOf(nfi.NumberDecimalSeparator) < 0) ? text + nfi.NumberDecimalSeparator : text);
+				}
+				else
+				{
+					SetText(text + key);
+				}
 			}
-			else if (key == KeySign)
+			catch ( Exception ex )
 			{
-				SetText(text.StartsWith(nfi.NegativeSign) ? text.Substring(nfi.NegativeSign.Length) : nfi.NegativeSign + text);
-			}
-			else if (key == KeyPoint)
-			{
-				SetText((text.IndexOf(nfi.NumberDecimalSeparator) < 0) ? text + nfi.NumberDecimalSeparator : text);
-			}
-			else
-			{
-				SetText(text + key);
+				TelvarenApplication.LogCriticalException( "key_Click", ex );
 			}
 		}
 

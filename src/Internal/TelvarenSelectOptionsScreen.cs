@@ -12,6 +12,7 @@ namespace Cognex.Telvaren.Components.Internal
 	/// <summary>
 	/// Provides a full screen UI for choosing one of a list of options
 	/// </summary>
+	[CLSCompliant(false)]
 	public class TelvarenSelectOptionsScreen : TelvarenScreen
 	{
 		/// <summary>
@@ -141,19 +142,40 @@ namespace Cognex.Telvaren.Components.Internal
 			this.btnOk.Enabled = (_selectedIndex >= 0);
 		}
 
-		private void option_Click(object sender, EventArgs e)
+		private void option_Click( object sender, EventArgs e )
 		{
-			Select((int)((TelvarenButton)sender).Tag);
+			try
+			{
+				Select((int)((TelvarenButton)sender).Tag);
+			}
+			catch ( Exception ex )
+			{
+				TelvarenApplication.LogCriticalException( "option_Click", ex );
+			}
 		}
 
-		private void btnOk_Click(object sender, EventArgs e)
+		private void btnOk_Click( object sender, EventArgs e )
 		{
-			Close(TelvarenDialogResult.OK);
+			try
+			{
+				Close(TelvarenDialogResult.OK);
+			}
+			catch ( Exception ex )
+			{
+				TelvarenApplication.LogCriticalException( "btnOk_Click", ex );
+			}
 		}
 
-		private void btnCancel_Click(object sender, EventArgs e)
+		private void btnCancel_Click( object sender, EventArgs e )
 		{
-			Close(TelvarenDialogResult.Canceled);
+			try
+			{
+				Close(TelvarenDialogResult.Canceled);
+			}
+			catch ( Exception ex )
+			{
+				TelvarenApplication.LogCriticalException( "btnCancel_Click", ex );
+			}
 		}
 
 		private void InitializeComponent()

@@ -136,9 +136,9 @@ namespace Cognex.Telvaren.Components.Internal
                     // button then follows the system state.
                     e.Cancel = true;
                     TelvarenCondition newState = (TelvarenCondition)e.NewValue;
-                    // A request for False shows the online or run-mode wording; any other value
+                    // A request for True shows the online or run-mode wording; any other value
                     // shows the offline or program-mode wording.
-                    if (newState == TelvarenCondition.False)
+                    if (newState == TelvarenCondition.True)
                     {
                         title = TelvarenApplication.Configuration.UseRunModeTerminology ? Strings.RunModeConfirm : Strings.OnlineConfirm;
                         text = TelvarenApplication.Configuration.UseRunModeTerminology ? Strings.RunModeAreYouSure : Strings.OnlineAreYouSure;

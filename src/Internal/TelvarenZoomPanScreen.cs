@@ -307,7 +307,7 @@ namespace Cognex.Telvaren.Components.Internal
 			try
 			{
 				// A value of -1 means no selection. It is left when the snapshots disagree or the
-				// list is empty. For example, with modes {ZoomToFit, ZoomToFit}, 1 is selected.
+				// list is empty. For example, with modes {ZoomToFit, ZoomToFit}, 0 is selected.
 				// With {ZoomToFit, OneToOne}, -1 is selected.
 				int unifiedZoomMode = -1;
 
@@ -322,11 +322,11 @@ namespace Cognex.Telvaren.Components.Internal
 					}
                     else if (it.ZoomMode == TelvarenZoomMode.ZoomToFit)
 					{
-						curZoomMode = 1;
+						curZoomMode = 0;
 					}
                     else 
 					{
-						curZoomMode = 0;
+						curZoomMode = 1;
 					}
 
                     // if this is the first time through then set the value we are going to evaluate

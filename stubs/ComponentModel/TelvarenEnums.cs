@@ -5,7 +5,7 @@ namespace Cognex.Telvaren.ComponentModel
 {
     public enum TelvarenImageQuality { High, HighQuality, Smooth, Final }
 
-    public enum TelvarenStatusLevelStyle { Default, Textual }
+    public enum TelvarenStatusLevelStyle { Textual, Default }
 
     public enum TelvarenConnectionState { Disconnected, Connecting, Connected, Online }
 

@@ -18,9 +18,10 @@ namespace Cognex.Telvaren.Controls
             LatchColor = Color.FromArgb(0, 128, 0);
         }
 
-        /// <summary>A new button with the template's size, look and text.</summary>
+        /// <summary>A new button with the template's position, size, look and text.</summary>
         public TelvarenButton(TelvarenButton template) : this()
         {
+            Location = template.Location;
             Size = template.Size;
             Font = template.Font;
             BackColor = template.BackColor;

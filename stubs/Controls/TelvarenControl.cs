@@ -22,6 +22,7 @@ namespace Cognex.Telvaren.Controls
         public TelvarenControl()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
+            SetStyle(ControlStyles.StandardDoubleClick, false);
             ImageAlign = TelvarenAlignment.MiddleCenter;
             TextAlign = TelvarenAlignment.MiddleCenter;
         }

@@ -20,8 +20,6 @@ namespace Cognex.Telvaren.Controls
             if (toggle != null) toggle.OperatorChangedValue += Toggle_OperatorChangedValue;
         }
 
-        public TelvarenDynamicProperty Property { get { return _property; } }
-
         public void Bind(TelvarenDynamicProperty property)
         {
             Unbind();

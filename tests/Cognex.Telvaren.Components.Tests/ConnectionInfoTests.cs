@@ -25,8 +25,8 @@ namespace Cognex.Telvaren.Components.Tests
             var noUser = Assert.Throws<ArgumentException>(() => new TelvarenConnectionInfo("my-device"));
             Assert.Equal(Strings.InvalidAutoConnectStringFormat, noUser.Message);
 
-            var badForce = Assert.Throws<ArgumentException>(() => new TelvarenConnectionInfo("my-device, admin, pw, maybe"));
-            Assert.Equal(Strings.InvalidAutoConnectStringForce, badForce.Message);
+            var badForce = Assert.Throws<ArgumentException>(() => new TelvarenConnectionInfo("Test@cam1, admin, pw, maybe"));
+            Assert.Contains("host=<cam1>, value=<maybe>", badForce.Message);
         }
     }
 }

@@ -38,22 +38,14 @@ namespace Cognex.Telvaren.Components.Tests
         }
 
         [Fact]
-        public void OperatorControlsDecideSaveAndTriggerButtons()
+        public void FreshDisplayShowsTheStatusStyleItReports()
         {
             using (var f = new DisplayForm())
             {
-                f.ConnectTest("i8-controls");
-                var filmstrip = DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip");
-                var trigger = DisplayForm.Find<TelvarenButton>(f.Display, "btnTrigger");
-                Assert.True(filmstrip.SaveButtonShown);
-                Assert.True(trigger.Visible);
-
-                f.Display.OperatorControls &= ~TelvarenOperatorControls.SaveImages;
-                Assert.False(filmstrip.SaveButtonShown);
-                Assert.True(trigger.Visible);
-
-                f.Display.OperatorControls &= ~TelvarenOperatorControls.Trigger;
-                Assert.False(trigger.Visible);
+                f.ConnectTest("i11-style");
+                var status = DisplayForm.Find<TelvarenSystemStatusDisplay>(f.Display, "telvarenSystemStatusDisplay");
+                Assert.Equal(f.Display.StatusLevelStyle, status.StatusLevelStyle);
+                Assert.Equal(f.Display.StatusLevelStyle, DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").StatusLevelStyle);
             }
         }
 

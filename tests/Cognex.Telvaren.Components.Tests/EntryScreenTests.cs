@@ -100,24 +100,5 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.Equal("Canceled 1 green", got);
             }
         }
-
-        [Fact]
-        public void TextEntryShowsCallersValidatorMessageAndDisablesOk()
-        {
-            using (var f = new DisplayForm())
-            {
-                TelvarenDialogResult result = TelvarenDialogResult.Aborted;
-                f.Display.ShowTextEntryScreen("Name", "ab", false, 0, t => t.Length < 3 ? "too short" : null, (r, t) => result = r);
-                TelvarenScreen screen = f.Screen;
-
-                TelvarenLabel status = DisplayForm.Find<TelvarenLabel>(screen, "lblStatus");
-                Assert.Equal("too short", status.Text);
-                Assert.True(status.Visible);
-                Assert.False(DisplayForm.Find<TelvarenButton>(screen, "btnOk").Enabled);
-
-                DisplayForm.Find<TelvarenButton>(screen, "btnCancel").PerformClick();
-                Assert.Equal(TelvarenDialogResult.Canceled, result);
-            }
-        }
     }
 }

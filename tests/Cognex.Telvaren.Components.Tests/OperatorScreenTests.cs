@@ -82,12 +82,20 @@ namespace Cognex.Telvaren.Components.Tests
                 DisplayForm.Click(f.Display, "btnZoomPanFilmstrip");
                 TelvarenScreen screen = f.Screen;
                 Assert.IsType<TelvarenZoomPanScreen>(screen);
+                Assert.Equal(0, DisplayForm.Find<TelvarenSelector>(screen, "selZoomMode").SelectedIndex);
                 DisplayForm.Click(screen, "btnZoomIn");
                 Assert.Equal(TelvarenZoomMode.Manual, sensor.ZoomMode);
                 Assert.True(sensor.ROISize.X < TelvarenTestSensor.ImageWidth);
                 DisplayForm.Click(screen, "btnCancel");
                 Assert.Null(f.Screen);
                 Assert.Equal(mode, sensor.ZoomMode);
+
+                DisplayForm.Click(f.Display, "btnZoomPanFilmstrip");
+                DisplayForm.Find<TelvarenSelector>(f.Screen, "selZoomMode").PressChoice(1);
+                DisplayForm.Click(f.Screen, "btnOK");
+                Assert.Equal(TelvarenZoomMode.ZoomToFill, sensor.ZoomMode);
+                DisplayForm.Click(f.Display, "btnZoomPanFilmstrip");
+                Assert.Equal(1, DisplayForm.Find<TelvarenSelector>(f.Screen, "selZoomMode").SelectedIndex);
             }
         }
 

@@ -1,9 +1,7 @@
 using System;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Cognex.Telvaren.ComponentModel;
-using Cognex.Telvaren.Components.Internal;
 using Cognex.Telvaren.Controls;
 using Cognex.Telvaren.UserInterface;
 using Cognex.Telvaren.View.Implementation;
@@ -34,6 +32,7 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.Equal(TelvarenCondition.False, online.SoftOnline);
 
                 DisplayForm.Click(f.Display, "btnOnline");
+                Assert.Equal(Strings.OnlineConfirm, f.Screen.Text);
                 Assert.NotNull(DisplayForm.Find<Control>(f.Screen, "btnYes"));
                 DisplayForm.Click(f.Screen, "btnNo");
                 Assert.Null(f.Screen);
@@ -46,6 +45,7 @@ namespace Cognex.Telvaren.Components.Tests
                 DisplayForm.WaitFor(() => status.Text.Contains("Online"), "the status display to show online");
 
                 DisplayForm.Click(f.Display, "btnOnline");
+                Assert.Equal(Strings.OfflineConfirm, f.Screen.Text);
                 DisplayForm.Click(f.Screen, "btnYes");
                 Assert.Equal(TelvarenCondition.False, online.SoftOnline);
             }
@@ -98,8 +98,10 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.True(DisplayForm.Find<Control>(f.Display, "btnAdjustImage").Visible);
 
                 Assert.True(DisplayForm.Find<Control>(f.Display, "btnOnline").Visible);
+                Assert.True(filmstrip.SaveButtonShown);
                 f.Display.OperatorControls = TelvarenOperatorControls.Trigger;
                 DisplayForm.Pump();
+                Assert.False(filmstrip.SaveButtonShown);
                 Assert.False(DisplayForm.Find<Control>(f.Display, "btnOnline").Visible);
                 Assert.False(DisplayForm.Find<Control>(f.Display, "btnNextView").Visible);
                 Assert.False(DisplayForm.Find<Control>(f.Display, "btnAdjustImage").Visible);
@@ -125,29 +127,6 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.Throws<ArgumentOutOfRangeException>(() => f.Display.SelectView(-1));
                 Assert.Equal(names[1], ShownView(f));
                 Assert.NotNull(f.Display.GetService(typeof(ITelvarenZoomPanViewControllerService)));
-            }
-        }
-
-        [Fact]
-        public void TouchingTheRegionOpensTheViewEditScreen()
-        {
-            using (var f = new DisplayForm())
-            {
-                f.ConnectTest("i5-region");
-                DisplayForm.Click(f.Display, "btnTrigger");
-                f.Display.SelectView("Region");
-                TelvarenViewControl control = ViewControl(f);
-
-                control.Touch(new Point(2, 2));
-                Assert.Null(f.Screen);
-
-                // The stand-in's region spans 100..300 x 100..250 of a 640 x 480 image shown to fit.
-                Rectangle r = control.ClientRectangle;
-                float scale = Math.Min(r.Width / 640f, r.Height / 480f);
-                control.Touch(new Point((int)(r.Width / 2 + (200 - 320) * scale), (int)(r.Height / 2 + (175 - 240) * scale)));
-                DisplayForm.Pump();
-                Assert.IsType<TelvarenViewEditScreen>(f.Screen);
-                Assert.Equal(TelvarenDisplayState.Editing, f.Display.DisplayState);
             }
         }
     }

@@ -44,7 +44,8 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.Equal("AB1", text);
             }
         }
-            [Fact]
+
+        [Fact]
         public void ArrowsEditInPlaceTheValidatorGatesOkAndCancelReturnsCanceledInAJapaneseCulture()
         {
             CultureInfo culture = TelvarenApplication.Culture;
@@ -58,6 +59,7 @@ namespace Cognex.Telvaren.Components.Tests
                     DisplayForm.Pump();
                     Assert.False(DisplayForm.Find<TelvarenButton>(f.Screen, "btnOk").Enabled);
                     Assert.Equal("Too short", DisplayForm.Find<TelvarenLabel>(f.Screen, "lblStatus").Text);
+                    Assert.True(DisplayForm.Find<TelvarenLabel>(f.Screen, "lblStatus").Visible);
 
                     DisplayForm.Click(f.Screen, "btnRight");
                     DisplayForm.Click(f.Screen, "btnLeft");

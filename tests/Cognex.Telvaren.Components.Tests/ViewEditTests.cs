@@ -44,10 +44,13 @@ namespace Cognex.Telvaren.Components.Tests
                 Rectangle bounds = control.ClientRectangle;
                 bounds.Inflate(-control.Border.TotalSize, -control.Border.TotalSize);
                 RectangleF onScreen = ((TelvarenZoomPanView)view.GetViews()[0]).GetTransform(bounds).ToScreen(new RectangleF(150, 150, 1, 1));
+                control.Touch(new Point(2, 2));
+                Assert.Null(f.Screen);
                 control.Touch(Point.Round(onScreen.Location));
                 DisplayForm.Pump();
                 TelvarenScreen screen = f.Screen;
                 Assert.IsType<TelvarenViewEditScreen>(screen);
+                Assert.Equal(TelvarenDisplayState.Editing, f.Display.DisplayState);
                 var region = (TelvarenTestRegion)((TelvarenGraphicsView)view.GetViews()[1]).SelectedHandle;
 
                 DisplayForm.Click(f.Screen, "btnNudgeE");
