@@ -48,6 +48,14 @@ namespace Cognex.Telvaren.Controls
             set { _image = value; Invalidate(); }
         }
 
+        /// <summary>A touch control takes every tap as a click, so a quick second press comes in as a plain press.</summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x0203) // WM_LBUTTONDBLCLK
+                m.Msg = 0x0201;  // WM_LBUTTONDOWN
+            base.WndProc(ref m);
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
