@@ -22,7 +22,6 @@ namespace Cognex.Telvaren.Controls
         public TelvarenControl()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
-            SetStyle(ControlStyles.StandardDoubleClick, false);
             ImageAlign = TelvarenAlignment.MiddleCenter;
             TextAlign = TelvarenAlignment.MiddleCenter;
         }
@@ -48,7 +47,7 @@ namespace Cognex.Telvaren.Controls
             set { _image = value; Invalidate(); }
         }
 
-        /// <summary>A touch control takes every tap as a click, so a quick second press comes in as a plain press.</summary>
+        /// <summary>A touch control takes every tap as a click, so a quick second press comes in as a plain press and never as a double click.</summary>
         protected override void WndProc(ref Message m)
         {
             if (m.Msg == 0x0203) // WM_LBUTTONDBLCLK
