@@ -120,12 +120,13 @@ namespace Cognex.Telvaren.Components
 		{
 			ConnectPrefix = DefaultConnectPrefix;
 
-			// Only an '@' after the first character selects a system type; a leading '@' is left
-			// in place and becomes part of the host name. With more than one '@', only the text
-			// between the first and second is kept and anything after the second is dropped.
-			if (connectionString.IndexOf('@') > 0)
+			// Only an '@' after the first character and before the first ',' selects a system
+			// type; a leading '@' is left in place and becomes part of the host name. Any later
+			// '@' stays in the user name or password.
+			int firstComma = connectionString.IndexOf(',');
+			if (connectionString.IndexOf('@') > 0 && (firstComma < 0 || connectionString.IndexOf('@') < firstComma))
 			{
-				var components = connectionString.Split('@');
+				var components = connectionString.Split(new[] { '@' }, 2);
 
 				SetConnectPrefix(components[0]);
 				connectionString = components[1];

@@ -96,17 +96,21 @@ namespace Cognex.Telvaren.Components.Internal
 						if (zoomPanSettingsService != null)
 						{
 							TelvarenZoomPanSettings telvarenZoomPanSettings = null;
-							this._ZoomPanSettings.TryGetValue(system.SystemInformation.Address.ToString(), out telvarenZoomPanSettings);
-							zoomPanSettingsService.SetZoomPanSettings(telvarenZoomPanSettings.ROISize, telvarenZoomPanSettings.Offset, telvarenZoomPanSettings.ZoomMode);
-							zoomPanSettingsService.RaiseApplyZoomPanSettings();
+							if (this._ZoomPanSettings.TryGetValue(system.SystemInformation.Address.ToString(), out telvarenZoomPanSettings))
+							{
+								zoomPanSettingsService.SetZoomPanSettings(telvarenZoomPanSettings.ROISize, telvarenZoomPanSettings.Offset, telvarenZoomPanSettings.ZoomMode);
+								zoomPanSettingsService.RaiseApplyZoomPanSettings();
+							}
 						}
 						ITelvarenFlipRotateSettingsService flipRotateSettingsService = system.GetService(typeof(ITelvarenFlipRotateSettingsService)) as ITelvarenFlipRotateSettingsService;
 						if (flipRotateSettingsService != null)
 						{
 							TelvarenFlipRotateSettings telvarenFlipRotateSettings = null;
-							this._FlipRotateSettings.TryGetValue(system.SystemInformation.Address.ToString(), out telvarenFlipRotateSettings);
-							flipRotateSettingsService.SetFlipAndRotate(telvarenFlipRotateSettings.Flip, telvarenFlipRotateSettings.Rotates);
-							flipRotateSettingsService.RaiseApplyFlipRotateSettings();
+							if (this._FlipRotateSettings.TryGetValue(system.SystemInformation.Address.ToString(), out telvarenFlipRotateSettings))
+							{
+								flipRotateSettingsService.SetFlipAndRotate(telvarenFlipRotateSettings.Flip, telvarenFlipRotateSettings.Rotates);
+								flipRotateSettingsService.RaiseApplyFlipRotateSettings();
+							}
 						}
 					}
 				}
@@ -179,6 +183,7 @@ namespace Cognex.Telvaren.Components.Internal
 			if (_liveAcquisitionService != null)
 			{
 				_liveAcquisitionService.LiveAcquisitionPossibleChanged += new EventHandler(LiveAcquisitionService_LiveAcquisitionPossibleChanged);
+				btnFocus.Visible = true;
 				btnFocus.Enabled = _liveAcquisitionService.LiveAcquisitionPossible;
 				// The latched state is reapplied to the newly bound service, so a rebind keeps
 				// live acquisition in line with the button.

@@ -167,8 +167,6 @@ namespace Cognex.Telvaren.Components.Internal
           _stateChangedNotifier = null;
         }
 
-        _displayedViewHandle.Set(null);
-
         _connectInfo = null;
 
         _systemConnectInfo = null;
@@ -178,6 +176,14 @@ namespace Cognex.Telvaren.Components.Internal
         telvarenViewControl.View = null;
 
         DisposeConnection();
+
+        // The connection view made in Connect is disposed here, after its connection, as
+        // Disconnect does.
+        if (_displayedViewHandle.Get() != null)
+        {
+          _displayedViewHandle.Get().Dispose();
+        }
+        _displayedViewHandle.Set(null);
 
         if (_beginConnectTimer != null)
         {
@@ -1032,7 +1038,7 @@ namespace Cognex.Telvaren.Components.Internal
         // The default for the Telvaren1 tools has been that Admin access is required
         // to edit parameters.  Unless there is a password specified, it is assumed
         // to not be necessary (the function returns false).
-        if (string.IsNullOrEmpty(_connectInfo.Password))
+        if (_connectInfo == null || string.IsNullOrEmpty(_connectInfo.Password))
         {
           return false;
         }
@@ -1169,8 +1175,8 @@ namespace Cognex.Telvaren.Components.Internal
 
       if (_qService != null)
       {
-        // The handler is added on every bind; UnbindAllServices removes it once, so repeated binds
-        // to the same queue add more than one subscription.
+        // Removed before it is added, so repeated binds to the same queue keep one subscription.
+        _qService.FrozenChanged -= new EventHandler(qService_FrozenChanged);
         _qService.FrozenChanged += new EventHandler(qService_FrozenChanged);
       }
 

@@ -142,8 +142,8 @@ namespace Cognex.Telvaren.Components.Internal {
                         if (_overwriteFailed) {
                             ResumeImageUpdates();
                             if (PromptForOverwrite(imageName)) {
-                                overwriteSucceeded = SaveQueuedImage(system, savedQueuedImageIndex, imageName, saveSettings.SavePath, true);
                                 SuspendImageUpdates();
+                                overwriteSucceeded = SaveQueuedImage(system, savedQueuedImageIndex, imageName, saveSettings.SavePath, true);
                             }
                         }
                         if (!overwriteSucceeded) {
@@ -182,9 +182,6 @@ namespace Cognex.Telvaren.Components.Internal {
                     // restore the current queued image
                     GetQueuedImage(savedQueuedImageIndex, resultsQueueService, nativeImageConfig,
                         nativeImageService);
-                    // A new delegate for the same target and method still removes the earlier
-                    // subscription.
-                    updateService.UpdateReceived -= new EventHandler(updateService_UpdateReceived);
                 }
                 catch (Exception ex) {
                     TelvarenTrace.TraceError("After image save: " + ex.Message);
@@ -193,6 +190,9 @@ namespace Cognex.Telvaren.Components.Internal {
                     // Runs even if restoring the image throws, so the queue does not stay marked
                     // as saving.
                     resultsQueueService.IsSaving = false;
+                    // A new delegate for the same target and method still removes the earlier
+                    // subscription.
+                    updateService.UpdateReceived -= new EventHandler(updateService_UpdateReceived);
                     ResumeImageUpdates();
                 }
             }
@@ -362,12 +362,12 @@ namespace Cognex.Telvaren.Components.Internal {
                     // try to get the new image
                     ITelvarenImage image = GetQueuedImage(resultsIndex, resultsQueueService,
                         nativeImageConfig, nativeImageService);
-                    // The pre-decrement allows at most three further attempts. A result is
-                    // rejected when it is missing or when its width or pixel format differs from
-                    // what was requested.
+                    // The count drops only for a rejected result, which allows at most three
+                    // further attempts. A result is rejected when it is missing or when its width
+                    // or pixel format differs from what was requested.
                     int retryCount = 4;
-                    while (--retryCount > 0 && (image == null || image.Buffer.Size.X != validBounds.Size.X ||
-                            image.Buffer.PixelFormat != nativeImageConfig.PixelFormat)) {
+                    while ((image == null || image.Buffer.Size.X != validBounds.Size.X ||
+                            image.Buffer.PixelFormat != nativeImageConfig.PixelFormat) && --retryCount > 0) {
                         // dispose of image because it is not useful
                         if (image != null) {
                             // A rejected image is dropped, and the next pushed update is awaited

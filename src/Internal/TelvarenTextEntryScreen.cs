@@ -223,10 +223,9 @@ namespace Cognex.Telvaren.Components.Internal
 
 						if (onClosed != null)
 						{
-							// The callback gets the screen's current text for every result,
-							// including Canceled, so callers must check the result before using
-							// the value.
-							onClosed(result, __textEntryScreen.Text);
+							// The callback gets the edited text after OK and the original text
+							// for any other result.
+							onClosed(result, text);
 						}
 					}
 					catch (Exception ex)

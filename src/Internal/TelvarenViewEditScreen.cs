@@ -73,12 +73,15 @@ namespace Cognex.Telvaren.Components.Internal
             screen.QuickTransition = true;
 
             // If the edited view is disposed while the screen is still open, the screen closes
-            // itself with Finished. The IsClosed check avoids closing it twice.
-            view.Disposed += (sender, e) =>
+            // itself with Finished. The IsClosed check avoids closing it twice. The handler is
+            // removed when the screen is disposed, so the view does not keep it alive.
+            EventHandler viewDisposed = (sender, e) =>
             {
                 if (screen.IsClosed == false)
                     screen.Close(TelvarenDialogResult.Finished);
             };
+            view.Disposed += viewDisposed;
+            screen.Disposed += (sender, e) => view.Disposed -= viewDisposed;
 
             screen.InitializeView(view);
 
@@ -99,6 +102,7 @@ namespace Cognex.Telvaren.Components.Internal
             if (this._activeHandle != null)
             {
                 this._activeHandle.HandleMoved += new EventHandler(_activeHandle_HandleMoved);
+                this._activeHandleParameters = this._activeHandle.GetParameters();
             }
 
             if(this._graphicsView != null)

@@ -42,7 +42,7 @@ namespace Cognex.Telvaren.Components.Internal
 
 		private TelvarenReferenceHandle<ITelvarenView> _zoomPanViewHandle = new TelvarenReferenceHandle<ITelvarenView>();
 		private ITelvarenZoomPanViewControllerService[] _zoomPanControllers;
-		private ITelvarenZoomPanSettingsService[] _zoomPanSettings;
+		private ITelvarenZoomPanSettingsService[] _zoomPanSettings = new ITelvarenZoomPanSettingsService[0];
 
 		private static Cursor __zoomCursor = Cursors.Default;
 		private static Cursor __panCursor = Cursors.Default;
@@ -70,7 +70,8 @@ namespace Cognex.Telvaren.Components.Internal
 			TelvarenStatusLevelStyle statusLevelStyle)
 			: this()
 		{
-			// With null connections, nothing is bound and the service arrays stay null.
+			// With null connections, nothing is bound: the controller array stays null and the
+			// settings array stays empty.
 			if (activeConnections != null)
 			{
 				_activeConnections = activeConnections;

@@ -166,11 +166,13 @@ namespace Cognex.Telvaren.Sensor
             else if (index == 1) MoveTo(_x, (float)value);
         }
 
+        /// <summary>Moves the handle within its bounds; HandleMoved is raised only when it moves.</summary>
         void MoveTo(float x, float y)
         {
+            float oldX = _x, oldY = _y;
             _x = Math.Max(_bounds.X, Math.Min(_bounds.X + _bounds.SizeX, x));
             _y = Math.Max(_bounds.Y, Math.Min(_bounds.Y + _bounds.SizeY, y));
-            if (HandleMoved != null) HandleMoved(this, EventArgs.Empty);
+            if ((_x != oldX || _y != oldY) && HandleMoved != null) HandleMoved(this, EventArgs.Empty);
         }
 
         class Parameter : ITelvarenEditableNumber

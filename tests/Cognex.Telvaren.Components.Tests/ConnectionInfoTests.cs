@@ -20,6 +20,20 @@ namespace Cognex.Telvaren.Components.Tests
         }
 
         [Fact]
+        public void AtSignsAfterTheHostStayInTheUserNameAndPassword()
+        {
+            var noType = new TelvarenConnectionInfo("cam1, bob@plant, p@ss");
+            Assert.Equal("cam1", noType.HostConnectName);
+            Assert.Equal("bob@plant", noType.UserName);
+            Assert.Equal("p@ss", noType.Password);
+
+            var typed = new TelvarenConnectionInfo("Test@cam1, bob@plant, p@ss");
+            Assert.Equal("telvaren-test", typed.ConnectPrefix);
+            Assert.Equal("bob@plant", typed.UserName);
+            Assert.Equal("p@ss", typed.Password);
+        }
+
+        [Fact]
         public void StringWithoutUserNameOrWithBadForceFlagThrows()
         {
             var noUser = Assert.Throws<ArgumentException>(() => new TelvarenConnectionInfo("my-device"));

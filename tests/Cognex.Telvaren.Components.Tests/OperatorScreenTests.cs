@@ -4,7 +4,9 @@ using System.IO;
 using System.Windows.Forms;
 using Cognex.Telvaren.Components.Internal;
 using Cognex.Telvaren.ComponentModel;
+using Cognex.Telvaren.ComponentModel.Implementation;
 using Cognex.Telvaren.Controls;
+using Cognex.Telvaren.Imaging;
 using Cognex.Telvaren.Sensor;
 using Cognex.Telvaren.UserInterface;
 using Xunit;
@@ -68,6 +70,18 @@ namespace Cognex.Telvaren.Components.Tests
 
                 DisplayForm.Click(screen, "btnCancel");
                 Assert.Equal(TelvarenCondition.False, sensor.LiveAcquisition);
+
+                // A screen built before its sensor connects shows Focus once the services appear.
+                var connection = new TelvarenSystemConnection(new TelvarenNamedItem("i6-late", "i6-late", "i6-late"), new TelvarenConnectionInfo("Test@i6-late, admin").ToConnectString());
+                var late = new TelvarenAdjustImageScreen(new[] { connection }, TelvarenOperatorControls.Focus, TelvarenImageQuality.Smooth, TelvarenStatusLevelStyle.Default);
+                f.Display.ScreenContainer.ShowScreen(late, null);
+                Assert.False(DisplayForm.Find<TelvarenButton>(late, "btnFocus").Visible);
+                connection.BeginConnect("admin", "");
+                DisplayForm.WaitFor(() => connection.ConnectionState == TelvarenConnectionState.Online, "online");
+                DisplayForm.Pump();
+                Assert.True(DisplayForm.Find<TelvarenButton>(late, "btnFocus").Visible);
+                DisplayForm.Click(late, "btnCancel");
+                connection.Dispose();
             }
         }
 
@@ -96,6 +110,13 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.Equal(TelvarenZoomMode.ZoomToFill, sensor.ZoomMode);
                 DisplayForm.Click(f.Display, "btnZoomPanFilmstrip");
                 Assert.Equal(1, DisplayForm.Find<TelvarenSelector>(f.Screen, "selZoomMode").SelectedIndex);
+
+                // A screen given no connections binds nothing and still closes.
+                var empty = new TelvarenZoomPanScreen(null, TelvarenStatusLevelStyle.Default);
+                TelvarenDialogResult closed = TelvarenDialogResult.None;
+                f.Display.ScreenContainer.ShowScreen(empty, r => closed = r);
+                DisplayForm.Click(empty, "btnOK");
+                Assert.Equal(TelvarenDialogResult.Yes, closed);
             }
         }
 
@@ -203,6 +224,29 @@ namespace Cognex.Telvaren.Components.Tests
                 DisplayForm.Pump();
                 Assert.Null(f.Screen);
                 Assert.Equal(new[] { Path.Combine(dir, "part.bmp") }, Directory.GetFiles(dir));
+
+                // The first answer and two retries bring a colour band, the third retry the asked one.
+                int pushes = 0;
+                EventHandler refuse = delegate
+                {
+                    TelvarenImageConfiguration c = sensor.ImageConfiguration;
+                    TelvarenPixelFormat given = pushes < 3 ? TelvarenPixelFormat.Bgr24 : TelvarenPixelFormat.Mono8;
+                    if (sensor.IsSaving && c.PixelFormat != given) { c.PixelFormat = given; sensor.ImageConfiguration = c; }
+                };
+                TelvarenImageConfiguration shown = sensor.ImageConfiguration;
+                shown.ValidBounds.SizeY = 10;
+                sensor.ImageConfiguration = shown;
+                var push = new Timer { Interval = 20 };
+                push.Tick += delegate { push.Stop(); if (sensor.IsSaving) { pushes++; sensor.RequestQueuedImage(); } push.Start(); };
+                sensor.UpdateReceived += refuse;
+                push.Start();
+                settings.FileName = "late";
+                filmstrip.PressSaveImages();
+                push.Dispose();
+                sensor.UpdateReceived -= refuse;
+                Assert.Null(f.Screen);
+                using (var bitmap = new Bitmap(Path.Combine(dir, "late.bmp")))
+                    Assert.Equal(new Size(TelvarenTestSensor.ImageWidth, TelvarenTestSensor.ImageHeight), bitmap.Size);
 
                 settings.SavePath = Path.Combine(dir, "missing");
                 filmstrip.PressSaveImages();

@@ -55,7 +55,8 @@ namespace Cognex.Telvaren.Components.Tests
                 using (var f = new DisplayForm())
                 {
                     TelvarenDialogResult result = TelvarenDialogResult.None;
-                    f.Display.ShowTextEntryScreen("Code", "ac", false, 0, t => t.Length < 3 ? "Too short" : null, (r, t) => result = r);
+                    string text = null;
+                    f.Display.ShowTextEntryScreen("Code", "ac", false, 0, t => t.Length < 3 ? "Too short" : null, (r, t) => { result = r; text = t; });
                     DisplayForm.Pump();
                     Assert.False(DisplayForm.Find<TelvarenButton>(f.Screen, "btnOk").Enabled);
                     Assert.Equal("Too short", DisplayForm.Find<TelvarenLabel>(f.Screen, "lblStatus").Text);
@@ -70,6 +71,7 @@ namespace Cognex.Telvaren.Components.Tests
 
                     DisplayForm.Click(f.Screen, "btnCancel");
                     Assert.Equal(TelvarenDialogResult.Canceled, result);
+                    Assert.Equal("ac", text);
                 }
             }
             finally

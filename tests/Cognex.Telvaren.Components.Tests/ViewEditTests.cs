@@ -52,10 +52,11 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.IsType<TelvarenViewEditScreen>(screen);
                 Assert.Equal(TelvarenDisplayState.Editing, f.Display.DisplayState);
                 var region = (TelvarenTestRegion)((TelvarenGraphicsView)view.GetViews()[1]).SelectedHandle;
+                var x = DisplayForm.Find<TelvarenEditNumberControl>(f.Screen, "nedFeedback2a");
+                Assert.True(x.Visible);
 
                 DisplayForm.Click(f.Screen, "btnNudgeE");
                 Assert.Equal(101, region.Rectangle.X);
-                var x = DisplayForm.Find<TelvarenEditNumberControl>(f.Screen, "nedFeedback2a");
                 Assert.Equal(101, x.Value);
 
                 x.EditValue(500);                // the region's right edge passes the image's
