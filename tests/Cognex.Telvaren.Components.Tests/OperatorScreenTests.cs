@@ -233,6 +233,7 @@ namespace Cognex.Telvaren.Components.Tests
                     TelvarenPixelFormat given = pushes < 3 ? TelvarenPixelFormat.Bgr24 : TelvarenPixelFormat.Mono8;
                     if (sensor.IsSaving && c.PixelFormat != given) { c.PixelFormat = given; sensor.ImageConfiguration = c; }
                 };
+                // A changed shown configuration makes the saver ask the sensor again instead of reusing its last image.
                 TelvarenImageConfiguration shown = sensor.ImageConfiguration;
                 shown.ValidBounds.SizeY = 10;
                 sensor.ImageConfiguration = shown;
