@@ -21,11 +21,11 @@ namespace Cognex.Telvaren.Components.Tests
                 f.Display.ServicesChanged += delegate { services++; };
                 Assert.Null(f.Display.ChangeJobService);
 
-                f.ConnectTest("i5-connect");
+                f.ConnectTest("connect");
 
                 Assert.Equal(TelvarenDisplayState.Normal, f.Display.DisplayState);
                 Assert.True(stateChanges >= 2 && displayStateChanges > 0 && messages > 0 && services > 0);
-                Assert.Contains("i5-connect", f.Display.StatusMessage);
+                Assert.Contains("connect", f.Display.StatusMessage);
                 Assert.Null(f.Display.ConnectionException);
                 Assert.NotNull(f.Display.ChangeJobService);
                 Assert.Same(f.Display.ChangeJobService, f.Display.GetService(typeof(ITelvarenChangeJobService)));
@@ -48,11 +48,11 @@ namespace Cognex.Telvaren.Components.Tests
                 int stateChanges = 0;
                 f.Display.ConnectionStateChanged += delegate { stateChanges++; };
 
-                f.Display.AutoConnectString = "Test@i5-auto~Line 5, admin";
+                f.Display.AutoConnectString = "Test@auto~Line 5, admin";
                 DisplayForm.WaitFor(() => f.Display.ConnectionState == TelvarenConnectionState.Online, "online");
 
                 Assert.Equal(TelvarenDisplayState.Normal, f.Display.DisplayState);
-                Assert.Equal("i5-auto", Inner(f).SystemInformation.Address.ToString());
+                Assert.Equal("auto", Inner(f).SystemInformation.Address.ToString());
                 Assert.True(stateChanges >= 2);
 
                 f.Display.AutoConnectString = "";
@@ -70,10 +70,10 @@ namespace Cognex.Telvaren.Components.Tests
                 int messages = 0;
                 f.Display.StatusMessageChanged += delegate { messages++; };
 
-                f.Display.Connect("i5-nodevice, admin");
+                f.Display.Connect("nodevice, admin");
                 DisplayForm.Pump();
 
-                Assert.Contains("i5-nodevice", f.Display.StatusMessage);
+                Assert.Contains("nodevice", f.Display.StatusMessage);
                 Assert.NotNull(f.Display.ConnectionException);
                 Assert.Equal(TelvarenConnectionState.Disconnected, f.Display.ConnectionState);
                 Assert.Equal(TelvarenDisplayState.NotConnected, f.Display.DisplayState);
@@ -96,14 +96,14 @@ namespace Cognex.Telvaren.Components.Tests
             changer.ServicesChanged += delegate { services++; };
             Assert.Null(changer.ChangeJobService);
 
-            changer.Connect(new TelvarenConnectionInfo("Test@i5-job, admin"));
+            changer.Connect(new TelvarenConnectionInfo("Test@job, admin"));
             DisplayForm.WaitFor(() => changer.ConnectionState == TelvarenConnectionState.Online, "online");
 
             Assert.True(stateChanges >= 2 && services > 0);
             Assert.NotNull(changer.FileSystemService);
             using (var f = new DisplayForm())
             {
-                f.ConnectTest("i5-job");
+                f.ConnectTest("job");
                 Assert.Same(f.Display.ChangeJobService, changer.ChangeJobService);
                 Assert.Same(f.Display.FileSystemService, changer.FileSystemService);
             }

@@ -16,7 +16,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                f.ConnectTest("i8-editing");
+                f.ConnectTest("editing");
                 int state = 0, filmstrip = 0, panel = 0;
                 f.Display.DisplayStateChanged += delegate { state++; };
                 f.Display.ShowFilmstripEnabledChanged += delegate { filmstrip++; };
@@ -42,7 +42,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                f.ConnectTest("i11-style");
+                f.ConnectTest("style");
                 var status = DisplayForm.Find<TelvarenSystemStatusDisplay>(f.Display, "telvarenSystemStatusDisplay");
                 Assert.Equal(f.Display.StatusLevelStyle, status.StatusLevelStyle);
                 Assert.Equal(f.Display.StatusLevelStyle, DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").StatusLevelStyle);
@@ -54,9 +54,9 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor("i8-quality");
+                TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor("quality");
                 f.Display.OnlineImageQuality = TelvarenImageQuality.Smooth;
-                f.ConnectTest("i8-quality");
+                f.ConnectTest("quality");
                 Assert.Equal(TelvarenImageQuality.Smooth, sensor.ImageConfiguration.ImageQuality);
 
                 // A frozen queue asks for high quality; resuming it goes back to the online quality.

@@ -30,7 +30,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                Connect(f, "Test@i7-logon, admin, secret");
+                Connect(f, "Test@logon, admin, secret");
                 ITelvarenLogonService logon = f.Display.LogonService;
                 Assert.True(logon.OperatorIsLoggedOn);
                 int changes = 0;
@@ -65,7 +65,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                Connect(f, "Test@i7-nopassword, admin");
+                Connect(f, "Test@nopassword, admin");
                 f.Display.LogonService.LogOffOperator();
                 bool? authorized = null;
                 f.Display.LogonService.RequestAuthorization(ok => authorized = ok);

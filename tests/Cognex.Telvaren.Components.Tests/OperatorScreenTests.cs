@@ -21,8 +21,8 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                f.ConnectTest("i6-adjust");
-                TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor("i6-adjust");
+                f.ConnectTest("adjust");
+                TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor("adjust");
 
                 DisplayForm.Click(f.Display, "btnAdjustImage");
                 TelvarenScreen screen = f.Screen;
@@ -49,8 +49,8 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                f.ConnectTest("i6-focus");
-                TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor("i6-focus");
+                f.ConnectTest("focus");
+                TelvarenTestSensor sensor = TelvarenTestSensor.GetSensor("focus");
                 sensor.SoftOnline = TelvarenCondition.True;
                 f.Display.LiveImageQuality = TelvarenImageQuality.Smooth;
                 DisplayForm.Click(f.Display, "btnAdjustImage");
@@ -72,7 +72,7 @@ namespace Cognex.Telvaren.Components.Tests
                 Assert.Equal(TelvarenCondition.False, sensor.LiveAcquisition);
 
                 // A screen built before its sensor connects shows Focus once the services appear.
-                var connection = new TelvarenSystemConnection(new TelvarenNamedItem("i6-late", "i6-late", "i6-late"), new TelvarenConnectionInfo("Test@i6-late, admin").ToConnectString());
+                var connection = new TelvarenSystemConnection(new TelvarenNamedItem("late", "late", "late"), new TelvarenConnectionInfo("Test@late, admin").ToConnectString());
                 var late = new TelvarenAdjustImageScreen(new[] { connection }, TelvarenOperatorControls.Focus, TelvarenImageQuality.Smooth, TelvarenStatusLevelStyle.Default);
                 f.Display.ScreenContainer.ShowScreen(late, null);
                 Assert.False(DisplayForm.Find<TelvarenButton>(late, "btnFocus").Visible);
@@ -90,7 +90,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                TelvarenTestSensor sensor = Freeze(f, "i6-zoom");
+                TelvarenTestSensor sensor = Freeze(f, "zoom");
                 TelvarenZoomMode mode = sensor.ZoomMode;
 
                 DisplayForm.Click(f.Display, "btnZoomPanFilmstrip");
@@ -125,7 +125,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                TelvarenTestSensor sensor = Freeze(f, "i6-zoomok");
+                TelvarenTestSensor sensor = Freeze(f, "zoomok");
                 TelvarenZoomMode mode = sensor.ZoomMode;
                 DisplayForm.Click(f.Display, "btnZoomPanFilmstrip");
                 DisplayForm.Click(f.Screen, "btnZoomOut");
@@ -152,7 +152,7 @@ namespace Cognex.Telvaren.Components.Tests
         [Fact]
         public void SaveAllImagesOfFrozenQueueWritesOneBitmapPerSlotAndRefusesParentFolderNames()
         {
-            SaveTest("i6-save", (f, sensor, dir) =>
+            SaveTest("save", (f, sensor, dir) =>
             {
                 DisplayForm.Find<TelvarenFilmstrip>(f.Display, "telvarenFilmstrip").PressSaveImages();
                 DisplayForm.Pump();
@@ -182,7 +182,7 @@ namespace Cognex.Telvaren.Components.Tests
         [Fact]
         public void RefusingToOverwriteAnExistingFileStopsTheSave()
         {
-            SaveTest("i6-overwrite", (f, sensor, dir) =>
+            SaveTest("overwrite", (f, sensor, dir) =>
             {
                 File.WriteAllText(Path.Combine(dir, "old_01.bmp"), "old");
                 string asked = null;
@@ -213,7 +213,7 @@ namespace Cognex.Telvaren.Components.Tests
         [Fact]
         public void ConfiguredFileNameSavesTheShownImageWithoutPromptsAndAMissingFolderIsReported()
         {
-            SaveTest("i6-silent", (f, sensor, dir) =>
+            SaveTest("silent", (f, sensor, dir) =>
             {
                 TelvarenImageSaveSettings settings = f.Display.ImageSaveSettings;
                 settings.FileName = "part";

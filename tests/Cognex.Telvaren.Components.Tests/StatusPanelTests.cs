@@ -26,7 +26,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                f.ConnectTest("i5-online");
+                f.ConnectTest("online");
                 ITelvarenOnlineOfflineService online = f.Display.OnlineOfflineService;
                 Control status = DisplayForm.Find<Control>(f.Display, "telvarenSystemStatusDisplay");
                 Assert.Equal(TelvarenCondition.False, online.SoftOnline);
@@ -56,7 +56,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                f.ConnectTest("i5-trigger");
+                f.ConnectTest("trigger");
                 int updates = 0;
                 ((ITelvarenUpdateControl)f.Display.GetService(typeof(ITelvarenUpdateControl))).UpdateReceived += delegate { updates++; };
 
@@ -76,7 +76,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                f.ConnectTest("i5-next");
+                f.ConnectTest("next");
                 string[] names = f.Display.AvailableViews.Select(v => v.BrowseName).ToArray();
                 Assert.True(names.Length >= 3);
                 Assert.Equal(names[0], ShownView(f));
@@ -115,7 +115,7 @@ namespace Cognex.Telvaren.Components.Tests
             using (var f = new DisplayForm())
             {
                 Assert.Throws<ArgumentOutOfRangeException>(() => f.Display.SelectView(0));
-                f.ConnectTest("i5-select");
+                f.ConnectTest("select");
                 string[] names = f.Display.AvailableViews.Select(v => v.BrowseName).ToArray();
 
                 f.Display.SelectView(names[2]);

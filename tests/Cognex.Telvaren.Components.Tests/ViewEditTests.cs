@@ -39,7 +39,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                TelvarenViewControl control = ShowRegionView(f, "i7-nudge");
+                TelvarenViewControl control = ShowRegionView(f, "nudge");
                 TelvarenAggregateView view = RegionView(control);
                 Rectangle bounds = control.ClientRectangle;
                 bounds.Inflate(-control.Border.TotalSize, -control.Border.TotalSize);
@@ -80,7 +80,7 @@ namespace Cognex.Telvaren.Components.Tests
         {
             using (var f = new DisplayForm())
             {
-                TelvarenAggregateView view = RegionView(ShowRegionView(f, "i7-buttons"));
+                TelvarenAggregateView view = RegionView(ShowRegionView(f, "buttons"));
                 var edit = (ITelvarenEditService)f.Display.GetService(typeof(ITelvarenEditService));
                 Assert.True(edit.CanEdit(view));
                 var result = TelvarenDialogResult.None;
