@@ -185,8 +185,7 @@ namespace Cognex.Telvaren.Components
                                     + "username=" + UserName + ";"
                                     + "password=" + Password + ";"
                                     + "force=" + (ForceConnect ? "1" : "0") + ";";
-            var cs = new TelvarenConnectionString(connectionString);
-            return cs;
+            return new TelvarenConnectionString(connectionString);
         }
 
 		/// <summary>

@@ -485,7 +485,7 @@ namespace Cognex.Telvaren.Components
 			if (serviceType == typeof(ITelvarenDisplayGui))
 				return telvarenDisplay;
 
-			return (telvarenDisplay as ITelvarenServiceProvider).GetService(serviceType);
+			return telvarenDisplay.GetService(serviceType);
 		}
 
 		/// <summary>

@@ -71,7 +71,7 @@ namespace Cognex.Telvaren.Components {
             }
         }
         public object GetService(Type serviceType) {
-            return ((ITelvarenServiceProvider)telvarenDisplay).GetService(serviceType);
+            return telvarenDisplay.GetService(serviceType);
         }
         public event EventHandler ServicesChanged;
         /// <summary>
