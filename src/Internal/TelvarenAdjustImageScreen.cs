@@ -237,9 +237,9 @@ namespace Cognex.Telvaren.Components.Internal
 			ArrayList flipRotateControllers = new ArrayList();
 			// One controller is taken per connection view, so rotate turns every shown image
 			// together.
-			for (int count = 0; count < _connectionViews.Count; count++)
+			for (int i = 0; i < _connectionViews.Count; i++)
 			{
-				flipRotateControllers.Add((ITelvarenZoomPanViewControllerService)this._connectionViews[count].GetService(typeof(ITelvarenZoomPanViewControllerService)));
+				flipRotateControllers.Add((ITelvarenZoomPanViewControllerService)this._connectionViews[i].GetService(typeof(ITelvarenZoomPanViewControllerService)));
 			}
 			_flipRotateControllers = (ITelvarenZoomPanViewControllerService[])flipRotateControllers.ToArray(typeof(ITelvarenZoomPanViewControllerService));
 		}
@@ -308,43 +308,39 @@ namespace Cognex.Telvaren.Components.Internal
 			ITelvarenLiveAcquisitionService liveAcqService = (ITelvarenLiveAcquisitionService)_systemGroup.GetService(typeof(ITelvarenLiveAcquisitionService));
 			if (liveAcqService != null)
 			{
-				TelvarenScreenClosedHandler onlineConfigurationScreenHandler = null;
+				ITelvarenOnlineOfflineService onlineService = (ITelvarenOnlineOfflineService)_systemGroup.GetService(typeof(ITelvarenOnlineOfflineService));
+				// The prompt appears unless the system is known to be offline. An unknown
+				// state also asks.
+				if (onlineService != null && onlineService.SoftOnline != TelvarenCondition.False)
 				{
-					ITelvarenOnlineOfflineService onlineService = (ITelvarenOnlineOfflineService)_systemGroup.GetService(typeof(ITelvarenOnlineOfflineService));
-					// The prompt appears unless the system is known to be offline. An unknown
-					// state also asks.
-					if (onlineService != null && onlineService.SoftOnline != TelvarenCondition.False)
-					{
-						TelvarenMessageBox.Show(this,
-							TelvarenApplication.Configuration.UseRunModeTerminology ? Strings.TakingSensorsProgramMode : Strings.TakingSensorsOffline,
-							Strings.AreYouSure, MessageBoxButtons.YesNo, onlineConfigurationScreenHandler == null ? onlineConfigurationScreenHandler = delegate(TelvarenDialogResult result)
+					TelvarenMessageBox.Show(this,
+						TelvarenApplication.Configuration.UseRunModeTerminology ? Strings.TakingSensorsProgramMode : Strings.TakingSensorsOffline,
+						Strings.AreYouSure, MessageBoxButtons.YesNo, delegate(TelvarenDialogResult result)
+							{
+								if (result == TelvarenDialogResult.Yes)
 								{
-									if (result == TelvarenDialogResult.Yes)
+									try
 									{
-										try
-										{
-											// The system is taken offline before focus is turned
-											// back on. The second SetFocus(true) then finds
-											// SoftOnline False and does not ask again.
-											onlineService.SoftOnline = TelvarenCondition.False;
-											this.SetFocus(true);
-										}
-										catch (Exception ex)
-										{
-											TelvarenTrace.TraceError("Setting SoftOnline: " + ex.Message);
-										}
+										// The system is taken offline before focus is turned
+										// back on. The second SetFocus(true) then finds
+										// SoftOnline False and does not ask again.
+										onlineService.SoftOnline = TelvarenCondition.False;
+										this.SetFocus(true);
 									}
-									else
+									catch (Exception ex)
 									{
-										// On No, the button is unlatched so it matches the
-										// unchanged acquisition state.
-										this.btnFocus.Latched = false;
+										TelvarenTrace.TraceError("Setting SoftOnline: " + ex.Message);
 									}
 								}
-							: null);
+								else
+								{
+									// On No, the button is unlatched so it matches the
+									// unchanged acquisition state.
+									this.btnFocus.Latched = false;
+								}
+							});
 
-						return true;
-					}
+					return true;
 				}
 			}
 			return false;
