@@ -810,8 +810,7 @@ namespace Cognex.Telvaren.Components.Internal
       // time during reconnects.
       if (_connection != null && _connection.ConnectedSystem != null)
       {
-        obj = _connection.ConnectedSystem.GetService(serviceType);
-        return obj;
+        return _connection.ConnectedSystem.GetService(serviceType);
       }
 
       return null;
@@ -859,10 +858,10 @@ namespace Cognex.Telvaren.Components.Internal
             // Writable values of no known editable type fall back to a text prompt; a null
             // editable string means no editor, and onClosed gets CANCEL.
             ITelvarenEditableValue editVal = val as ITelvarenEditableValue;
-            string edit_str = (editVal == null ? val.ToString() : editVal.GetEditableString());
-            if (edit_str != null)
+            string editText = (editVal == null ? val.ToString() : editVal.GetEditableString());
+            if (editText != null)
             {
-              TelvarenTextEntryScreen.Show(this, (editVal == null ? "" : editVal.Prompt), edit_str, false, 0, null,
+              TelvarenTextEntryScreen.Show(this, (editVal == null ? "" : editVal.Prompt), editText, false, 0, null,
                 delegate(TelvarenDialogResult rslt, string newText)
                 {
                   if (rslt == TelvarenDialogResult.OK)
@@ -1501,9 +1500,9 @@ namespace Cognex.Telvaren.Components.Internal
       }
     }
 
-    private void EnableControls(bool flag)
+    private void EnableControls(bool enable)
     {
-      Enabled = flag;
+      Enabled = enable;
     }
   }
 }

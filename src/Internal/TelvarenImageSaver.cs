@@ -524,8 +524,8 @@ namespace Cognex.Telvaren.Components.Internal {
         /// counts keeps the elapsed time correct when Environment.TickCount wraps.
         /// </summary>
         private ITelvarenImage WaitForQueuedImage(int msec) {
-            int totalTime = Environment.TickCount;
-            while (Environment.TickCount - totalTime < msec) {
+            int startTime = Environment.TickCount;
+            while (Environment.TickCount - startTime < msec) {
                 if (_ownerScreenContainer.IsDisposed) {
                     return null;
                 }

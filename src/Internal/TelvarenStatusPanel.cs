@@ -359,7 +359,7 @@ namespace Cognex.Telvaren.Components.Internal
                 ITelvarenViewService vs = (ITelvarenViewService)_connectedSystem.GetService(typeof(ITelvarenViewService));
                 // Next view is offered only when there is more than one view, ChangeView is set,
                 // and the displayed view itself allows it.
-                if ((vs != null) && (vs.AvailableViews.Length > 1) && (((int)_operatorControls & (int)TelvarenOperatorControls.ChangeView) > 0))
+                if ((vs != null) && (vs.AvailableViews.Length > 1) && ((_operatorControls & TelvarenOperatorControls.ChangeView) != 0))
                 {
                     if (_displayedViewHandle.Get() != null)
                     {
@@ -440,14 +440,14 @@ namespace Cognex.Telvaren.Components.Internal
             if (cp != null)
             {
                 ITelvarenImageConfigureService ics = cp.GetService(typeof(ITelvarenImageConfigureService)) as ITelvarenImageConfigureService;
-                ITelvarenOnlineOfflineService oof = (ITelvarenOnlineOfflineService)cp.GetService(typeof(ITelvarenOnlineOfflineService));
+                ITelvarenOnlineOfflineService onlineOfflineService = (ITelvarenOnlineOfflineService)cp.GetService(typeof(ITelvarenOnlineOfflineService));
                 if (ics != null)
                 {
                     TelvarenImageConfiguration ic = ics.ImageConfiguration;
                     ic.ImageQuality = _telvarenDisplay.OnlineImageQuality;
-                    if (oof != null)
+                    if (onlineOfflineService != null)
                     {
-                        if (oof.IsOnline == TelvarenCondition.True)
+                        if (onlineOfflineService.IsOnline == TelvarenCondition.True)
                         {
                             ic.ImageQuality = TelvarenImageQuality.HighQuality;
                         }

@@ -743,14 +743,14 @@ namespace Cognex.Telvaren.Components.Internal
 		{
 			try
 			{
-				Keys key = (Keys) 0;
-				bool doupper = false;
+				Keys key = Keys.None;
+				bool isCharacter = false;
 				if ( e is KeyPressEventArgs )
 				{
 					key = (Keys) ( ( e as KeyPressEventArgs ) ).KeyChar;
 					// Each key strip character releases shift, which makes shift a one-shot key.
 					this.SetShiftState( false );
-					doupper = true;
+					isCharacter = true;
 				}
 				else if ( sender is TelvarenButton )
 				{
@@ -775,17 +775,17 @@ namespace Cognex.Telvaren.Components.Internal
 							// For a button with text, such as the spacebar, the first character of
 							// its text is sent.
 							key = (Keys) bn.Text[0];
-							doupper = true;
+							isCharacter = true;
 						}
 					}
 				}
 
-				if ( key != (Keys) 0 )
+				if ( key != Keys.None )
 				{
 					// Arrow keys have no character form, so they are sent as key down and key up.
 					// Backspace and all characters go as WM_CHAR, where Keys.Back has the same
 					// value as the backspace character.
-					if ( ( doupper == false ) && ( key == Keys.Right || key == Keys.Left ) )
+					if ( ( isCharacter == false ) && ( key == Keys.Right || key == Keys.Left ) )
 					{
 						// For the left and right arrows, the post needs to send a key-down and key-up to the UI so that
 						// shortcut key processing will occur if this is a device on the scanner.

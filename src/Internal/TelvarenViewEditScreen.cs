@@ -589,17 +589,16 @@ namespace Cognex.Telvaren.Components.Internal
         #endregion
         private TelvarenGraphicsView FindGraphicsView(ITelvarenView view)
         {
-            var rootView = view;
             // The search is depth-first. It returns the first graphics view found, checking
             // aggregate children in order and recursing into nested aggregates.
-            if (rootView is TelvarenGraphicsView)
+            if (view is TelvarenGraphicsView)
             {
-                return rootView as TelvarenGraphicsView;
+                return view as TelvarenGraphicsView;
             }
 
-            if (rootView is TelvarenAggregateView)
+            if (view is TelvarenAggregateView)
             {
-                foreach (var subView in (rootView as TelvarenAggregateView).GetViews())
+                foreach (var subView in (view as TelvarenAggregateView).GetViews())
                 {
                     if (subView is TelvarenGraphicsView)
                     {
@@ -607,9 +606,9 @@ namespace Cognex.Telvaren.Components.Internal
                     }
                     else if (subView is TelvarenAggregateView)
                     {
-                        var view2 = this.FindGraphicsView(subView);
-                        if (view2 != null)
-                            return view2;
+                        var nestedGraphicsView = this.FindGraphicsView(subView);
+                        if (nestedGraphicsView != null)
+                            return nestedGraphicsView;
                     }
                 }
             }

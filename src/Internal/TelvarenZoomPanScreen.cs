@@ -359,8 +359,7 @@ namespace Cognex.Telvaren.Components.Internal
 		/// </summary>
 		private void CopyZoomPanSettings()
 		{
-			int count = _zoomPanSettings.Length;
-			_validZoomPanSettings = new TelvarenZoomPanSettings[count];
+			_validZoomPanSettings = new TelvarenZoomPanSettings[_zoomPanSettings.Length];
 
 			for (int i = 0; i < _zoomPanSettings.Length; i++)
 			{
